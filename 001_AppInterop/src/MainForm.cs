@@ -8,6 +8,7 @@ namespace App.Interop {
     using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
+    using Converters;
 
     public class MainForm : Form {
         /// <summary>
@@ -68,7 +69,7 @@ namespace App.Interop {
 
         public MainForm() {
             TrayIcon = new NotifyIcon();
-            TrayIcon.Icon = Resources.favicon;
+            TrayIcon.Icon = ImageAdjuster.ImageResources.favicon;
             TrayIcon.Text = Strings.Get(485);
             TrayIcon.Visible = true;
             licenseChecker = new LicenseChecker();
@@ -97,8 +98,9 @@ namespace App.Interop {
             sourcePictureBox.MouseUp += SourcePictureBox_MouseUp;
             sourcePictureBox.MouseDown += SourcePictureBox_MouseDown;
             sourcePictureBox.MouseMove += SourcePictureBox_MouseMove;
-            // When ConfigKeys.Channel equals Strings.Get(1518), the help link is hidden.
-            if (StringComparison.AreEqual(ConfigKeys.Channel,
+            // When Constants.PICK_VALUE_FROM_CSV_ONLY equals Strings.Get(1518), the help link is
+            // hidden.
+            if (StringComparison.AreEqual(Constants.PICK_VALUE_FROM_CSV_ONLY,
                 Strings.Get(1518))) {
                 helpPictureBox.Visible = false;
                 helpLabel.Visible = false;
@@ -250,11 +252,11 @@ namespace App.Interop {
                 if (openFileDialog.ShowDialog() == DialogResult.OK) {
                     // Files whose uppercased extension contains Strings.Get(197) go through
                     // Ghostscript. Page 1 is rendered at 300 by 300 resolution into
-                    // TempPaths.PdfThumbnail and then loaded from there.
+                    // ImageAdjuster.TempPaths.ThumbnailPath and then loaded from there.
                     if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(197))) {
                         GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName,
-                            TempPaths.PdfThumbnail, 1, 300, 300);
-                        OriginalImage = Image.FromFile(TempPaths.PdfThumbnail);
+                            ImageAdjuster.TempPaths.ThumbnailPath, 1, 300, 300);
+                        OriginalImage = Image.FromFile(ImageAdjuster.TempPaths.ThumbnailPath);
                     } else {
                         OriginalImage = Image.FromFile(openFileDialog.FileName);
                     }
@@ -326,7 +328,7 @@ namespace App.Interop {
         }
 
         private void HelpPictureBox_Click(object sender, EventArgs e) {
-            HelpLauncher.Open(HelpTopics.CropTool);
+            WebLauncher.Open(HelpTopics.CropTool);
         }
 
         private void PreviewButton_Click(object sender, EventArgs e) {
@@ -717,7 +719,7 @@ namespace App.Interop {
             // 
             // helpPictureBox
             // 
-            this.helpPictureBox.Image = Resources.yt;
+            this.helpPictureBox.Image = ImageAdjuster.ImageResources.yt;
             this.helpPictureBox.Location = new System.Drawing.Point(949, 734);
             this.helpPictureBox.Name = Strings.Get(1014);
             this.helpPictureBox.Size = new System.Drawing.Size(75, 40);
@@ -751,7 +753,7 @@ namespace App.Interop {
             // 
             // rotatePictureBox
             // 
-            this.rotatePictureBox.Image = Resources.rotate_right;
+            this.rotatePictureBox.Image = ImageAdjuster.ImageResources.rotate_right;
             this.rotatePictureBox.Location = new System.Drawing.Point(310, 6);
             this.rotatePictureBox.Name = Strings.Get(1101);
             this.rotatePictureBox.Size = new System.Drawing.Size(46, 37);

@@ -205,7 +205,7 @@ namespace Converters
             // 
             // pictureBox2
             // 
-            this.pictureBox2.Image = Resources2.Youtube;
+            this.pictureBox2.Image = ImageAdjuster.ImageResources.yt;
             this.pictureBox2.Location = new System.Drawing.Point(1514, 14);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new System.Drawing.Size(72, 50);
@@ -227,7 +227,7 @@ namespace Converters
             // 
             // p_rtImage
             // 
-            this.p_rtImage.Image = Resources2.rotate_right;
+            this.p_rtImage.Image = ImageAdjuster.ImageResources.rotate_right;
             this.p_rtImage.Location = new System.Drawing.Point(310, 6);
             this.p_rtImage.Name = "p_rtImage";
             this.p_rtImage.Size = new System.Drawing.Size(46, 37);

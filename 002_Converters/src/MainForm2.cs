@@ -40,7 +40,7 @@ namespace Converters
         public MainForm2()
         {
             TrayIcon = new NotifyIcon();
-            TrayIcon.Icon = Resources2.favicon;
+            TrayIcon.Icon = ImageAdjuster.ImageResources.favicon;
             TrayIcon.Text = "Photo Tools";
             TrayIcon.Visible = true;
 
@@ -266,9 +266,9 @@ namespace Converters
                     {
                         // Only page 1 of a PDF is rendered, at 300 dpi, to a file that is then
                         // loaded as the source picture.
-                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb(openFileDialog1.FileName, TempPaths.SAMPLE_IMAGE_PATH, 1, 300, 300);
+                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb(openFileDialog1.FileName, ImageAdjuster.TempPaths.ThumbnailPath, 1, 300, 300);
 
-                        SourceImage = Image.FromFile(TempPaths.SAMPLE_IMAGE_PATH);
+                        SourceImage = Image.FromFile(ImageAdjuster.TempPaths.ThumbnailPath);
                     }
                     else
                     {

@@ -70,4 +70,25 @@ namespace Converters
             return (System.Drawing.Icon)value;
         }
     }
+
+    internal sealed class Constants
+    {
+        // The install channel. MainForm2 hides its video link and contact label when it contains
+        // "YES"; App.Interop.MainForm hides its help link when it equals one of its own strings.
+        internal static string PICK_VALUE_FROM_CSV_ONLY = "NO";
+    }
+
+    internal sealed class Urls
+    {
+        internal const string YoutubeChannel = "https://example.photomaker/videos";
+    }
+
+    internal sealed class WebLauncher
+    {
+        internal static void Open(string address)
+        {
+            // The system opens the address with its own handler for it.
+            System.Diagnostics.Process.Start(address);
+        }
+    }
 }

@@ -75,7 +75,7 @@ namespace ImageAdjuster
 			// Moving the selection off -1 raises SelectedIndexChanged, which sets the initial
 			// previews and button visibility for layout 0.
 			comboBoxLayout.SelectedIndex=0;
-            tracker.TrackPageViewAsync(StringUtil.Concat(Strings.Get(1689), AppInfo.ApplicationVersion), StringUtil.Concat(AppInfo.ApplicationVersion, Strings.Get(1742)), Strings.Get(534), analyticsClient);
+            tracker.TrackPageViewAsync(Converters.StringConcat.Concat(Strings.Get(1689), AppInfo.ApplicationVersion), Converters.StringConcat.Concat(AppInfo.ApplicationVersion, Strings.Get(1742)), Strings.Get(534), analyticsClient);
         }
 		private void comboBoxLayout_SelectedIndexChanged(object sender,EventArgs e)
 		{
@@ -331,7 +331,7 @@ namespace ImageAdjuster
 		}
 		void printButton_Click(object sender, EventArgs e)
 		{
-		    Navigator.Open(Links.TutorialVideo);
+		    Converters.WebLauncher.Open(Links.TutorialVideo);
 		}
         private void button1_Click(object sender, EventArgs e)
         {
@@ -591,7 +591,7 @@ namespace ImageAdjuster
             this.Controls.Add(pictureBoxLeft);
             this.Controls.Add(PictureBoxLeftOutput);
             this.Controls.Add(pictureBoxOutput);
-            this.Icon = IconConverter.ToIcon(resources.GetObject(Strings.Get(409)));
+            this.Icon = Converters.IconCast.ToIcon(resources.GetObject(Strings.Get(409)));
             this.Name = Strings.Get(1655);
             this.Text = Strings.Get(447);
             ((ISupportInitialize)pictureBoxOutput).EndInit();
