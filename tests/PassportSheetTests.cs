@@ -252,7 +252,7 @@ namespace PhotoTools.Tests
                 var form = StartNoCrop();
                 foreach (var (button, size) in new[] { ("btnSaveAsJPG", new Size(275, 354)), ("btnSaveAll", new Size(800, 1200)) })
                 {
-                    var path = Path.Combine(Path.GetTempPath(), $"PhotoTools.{button}.{System.Guid.NewGuid():N}.jpg");
+                    var path = Path.Combine(Ui.Folder, button + ".jpg");
                     Ui.AnswerFile(Ui.Field<SaveFileDialog>(form, "saveFileDialog1"), path);
                     Ui.Click(form, button);
                     using (var saved = Image.FromFile(path))

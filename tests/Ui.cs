@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -24,8 +25,13 @@ namespace PhotoTools.Tests
         static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         static Exception unhandled;
 
+        /// <summary>A folder of this run's files, emptied at the start.</summary>
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "PhotoTools.Tests");
+
         static Ui()
         {
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            Directory.CreateDirectory(Folder);
             var thread = new Thread(() =>
             {
                 Application.ThreadException += (sender, e) => unhandled = e.Exception;
@@ -91,17 +97,20 @@ namespace PhotoTools.Tests
 
         /// <summary>
         /// Once a form that <paramref name="match"/> accepts has been shown for half a second, runs
-        /// <paramref name="answer"/> on it. A failure closes that form and is reported by Run.
+        /// <paramref name="answer"/> on it; with <paramref name="again"/>, every half second until
+        /// the form is gone. A failure closes that form and is reported by Run.
         /// </summary>
-        public static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+        public static void WhenShown(Func<Form, bool> match, Action<Form> answer, bool again = false)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             var seen = 0;
             timer.Tick += (sender, e) =>
             {
                 var form = OpenForms().LastOrDefault(f => f.Visible && match(f));
-                if (form == null || ++seen < 10) return;
-                timer.Stop();
+                if (form == null) return;
+                if (++seen == 1) form.VisibleChanged += (s, v) => timer.Stop();
+                if (seen % 10 != 0) return;
+                if (!again) timer.Stop();
                 try { answer(form); }
                 catch (Exception error) { unhandled = error; form.Close(); }
             };
@@ -115,7 +124,7 @@ namespace PhotoTools.Tests
             {
                 Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 Raise(Field<Button>(dialog, "openSaveButton"), "OnClick", EventArgs.Empty);
-            });
+            }, again: true);
         }
 
         /// <summary>Answers a dialog with OK, after <paramref name="choose"/> has made a choice in it.</summary>
@@ -166,7 +175,7 @@ namespace PhotoTools.Tests
         /// </summary>
         public static bool Opens(string address, Action click)
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "PhotoTools.opener")).FullName;
+            var folder = Directory.CreateDirectory(Path.Combine(Folder, "opener")).FullName;
             var program = Path.Combine(folder, address.Replace("://", ":/"));
             var mark = program + ".opened";
             Directory.CreateDirectory(Path.GetDirectoryName(program));
@@ -198,7 +207,7 @@ namespace PhotoTools.Tests
         /// <summary>Writes a PNG of <paramref name="background"/> with a <paramref name="subject"/> rectangle.</summary>
         public static string Picture(int width, int height, Color background, Rectangle subject = default, Color subjectColor = default, float dpi = 96)
         {
-            var path = Path.Combine(Path.GetTempPath(), $"PhotoTools.{Guid.NewGuid():N}.png");
+            var path = Path.Combine(Folder, $"{Guid.NewGuid():N}.png");
             using (var bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb))
             {
                 bitmap.SetResolution(dpi, dpi);
@@ -209,6 +218,21 @@ namespace PhotoTools.Tests
                 }
                 bitmap.Save(path, ImageFormat.Png);
             }
+            // libgdiplus writes no resolution into a PNG, so a pHYs chunk goes in after IHDR.
+            var png = File.ReadAllBytes(path).ToList();
+            var ppm = (uint)Math.Round(dpi / 0.0254);
+            var chunk = new List<byte> { 0, 0, 0, 9, (byte)'p', (byte)'H', (byte)'Y', (byte)'s' };
+            for (var i = 0; i < 2; i++) chunk.AddRange(Enumerable.Reverse(BitConverter.GetBytes(ppm)));
+            chunk.Add(1);
+            var crc = 0xFFFFFFFFu;
+            foreach (var b in chunk.Skip(4))
+            {
+                crc ^= b;
+                for (var k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320u & (uint)-(int)(crc & 1));
+            }
+            chunk.AddRange(Enumerable.Reverse(BitConverter.GetBytes(~crc)));
+            png.InsertRange(33, chunk);
+            File.WriteAllBytes(path, png.ToArray());
             return path;
         }
 
@@ -234,7 +258,7 @@ namespace PhotoTools.Tests
             pdf.Append("xref\n0 5\n0000000000 65535 f \n");
             foreach (var offset in offsets) pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
             pdf.Append("trailer\n<< /Size 5 /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
-            var path = Path.Combine(Path.GetTempPath(), $"PhotoTools.{Guid.NewGuid():N}.pdf");
+            var path = Path.Combine(Folder, $"{Guid.NewGuid():N}.pdf");
             File.WriteAllText(path, pdf.ToString(), Encoding.ASCII);
             return path;
         }

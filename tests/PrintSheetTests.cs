@@ -1,0 +1,240 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ImageAdjuster;
+using Xunit;
+
+namespace PhotoTools.Tests
+{
+    /// <summary>Window C: the two-layer print sheet, ImageAdjuster.MainForm, and its CropForm.</summary>
+    public class PrintSheetTests
+    {
+        static readonly Color Blue = Color.FromArgb(0, 0, 255);
+        const int W = 2480, H = 3508;
+
+        static MainForm Start(int layout = 0)
+        {
+            var form = new MainForm();
+            form.Show();
+            Ui.Field<ComboBox>(form, "comboBoxLayout").SelectedIndex = layout;
+            return form;
+        }
+
+        /// <summary>Clicks a layer button, opens the picture, and in CropForm crops all of it and hands it back.</summary>
+        static void Load(MainForm form, string button, string picture, bool crop = true)
+        {
+            Ui.AnswerFile(Ui.Field<OpenFileDialog>(form, "openFileDialog"), picture);
+            Ui.WhenShown(f => f is CropForm, cropForm =>
+            {
+                if (crop)
+                {
+                    var box = Ui.Field<PictureBox>(cropForm, "imgbox");
+                    Ui.Drag(cropForm, "imgbox", Point.Empty, new Point(box.Width, box.Height));
+                    Ui.Click(cropForm, "Crop");
+                }
+                Ui.Click(cropForm, "btnedit");
+            });
+            Ui.Click(form, button);
+        }
+
+        static Color Centre(Image sheet, Rectangle slot) => ((Bitmap)sheet).GetPixel(slot.X + slot.Width / 2, slot.Y + slot.Height / 2);
+
+        [Fact]
+        public void C1_StartShowsLayoutZeroWithBlankSlotsAndTheTutorialLink()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start();
+                Assert.Equal(new Size(W, H), MainForm.leftImage.Size);
+                Assert.Equal(Color.White.ToArgb(), Centre(MainForm.rightImage, new Rectangle(0, 0, W, H)).ToArgb());
+                Assert.True(Ui.Field<Button>(form, "button3").Visible);
+                Assert.False(Ui.Field<Button>(form, "button5").Visible);
+                Assert.True(Ui.Field<PictureBox>(form, "yt").Visible);
+            });
+        }
+
+        [Fact]
+        public void C1_MarkerFileInTheProgramFolderHidesTheTutorialLink()
+        {
+            Ui.Run(() =>
+            {
+                var marker = Path.Combine(PathNames.InstallFolder, Strings.Get(1682));
+                File.WriteAllText(marker, "");
+                try
+                {
+                    var form = Start();
+                    Assert.False(Ui.Field<PictureBox>(form, "yt").Visible);
+                    Assert.False(Ui.Field<Label>(form, "yt1").Visible);
+                }
+                finally { File.Delete(marker); }
+            });
+        }
+
+        [Fact]
+        public void C2_LayoutChangeResetsTheSlotsAndTurnsOrSwapsTheSlotBoxes()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start();
+                var layout = Ui.Field<ComboBox>(form, "comboBoxLayout");
+                var slot = Ui.Field<PictureBox>(form, "pictureBoxLeft");
+                MainForm.leftImage = new Bitmap(10, 10);
+                layout.SelectedIndex = 1;
+                Assert.Equal(new Size(W, H), MainForm.leftImage.Size);
+                Assert.True(slot.Height > slot.Width);
+                layout.SelectedIndex = 2;
+                Assert.True(slot.Height < slot.Width);
+                layout.SelectedIndex = 4;
+                Assert.False(slot.Visible);
+                Assert.False(Ui.Field<Button>(form, "button4").Visible);
+                Assert.True(Ui.Field<Button>(form, "button5").Visible);
+            });
+        }
+
+        [Theory]
+        [InlineData(0, 150, 100, 1028, 661, 1230, 100, 1028, 661)]
+        [InlineData(1, 150, 100, 661, 1028, 950, 100, 661, 1028)]
+        [InlineData(2, 30, 50, W - 50, H / 2 - 60, 30, H / 2 + 30, W - 50, H / 2 - 50)]
+        [InlineData(3, 30, 50, W / 2 - 40, H - 80, W / 2 + 25, 50, W / 2 - 40, H - 80)]
+        public void C3_C4_FrontAndBackLayersGoIntoTheirSlotsOfTheSheet(int layout, int lx, int ly, int lw, int lh, int rx, int ry, int rw, int rh)
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(layout);
+                Load(form, "button3", Ui.Picture(400, 300, Blue));
+                Assert.Equal(new Size(400, 300), MainForm.leftImage.Size);
+                Assert.Same(MainForm.leftImage, Ui.Field<PictureBox>(form, "pictureBoxLeft").Image);
+                Assert.Equal(Color.White.ToArgb(), Centre(MainForm.combinedImage, new Rectangle(rx, ry, rw, rh)).ToArgb());
+                Load(form, "button4", Ui.Picture(400, 300, Color.Red));
+                Assert.Same(MainForm.rightImage, Ui.Field<PictureBox>(form, "PictureBoxLeftOutput").Image);
+                var sheet = MainForm.combinedImage;
+                Assert.Same(sheet, Ui.Field<PictureBox>(form, "pictureBoxOutput").Image);
+                Assert.Equal(Blue.ToArgb(), Centre(sheet, new Rectangle(lx, ly, lw, lh)).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), Centre(sheet, new Rectangle(rx, ry, rw, rh)).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void C5_SinglePictureFillsTheWholeSheet()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(4);
+                Load(form, "button5", Ui.Picture(400, 300, Blue), crop: false);
+                var sheet = (Bitmap)MainForm.combinedImage;
+                Assert.Equal(new Size(W, H), sheet.Size);
+                foreach (var point in new[] { new Point(5, 5), new Point(W / 2, H / 2), new Point(W - 5, H - 5) })
+                    Assert.True(Ui.Near(Blue, sheet.GetPixel(point.X, point.Y)));
+            });
+        }
+
+        [Fact]
+        public void C6_CropFormRefusesToHandBackOrAdjustBeforeACrop()
+        {
+            Ui.Run(() =>
+            {
+                Start();
+                var crop = new CropForm(new Bitmap(Ui.Picture(400, 300, Blue)), 1, 0);
+                crop.Show();
+                Ui.Click(crop, "btnedit");
+                Assert.Equal("\nPlease select area \n", Ui.Balloon());
+                Ui.Click(crop, "b2");
+                Assert.Equal(Strings.Get(58), Ui.Balloon());
+                Assert.True(crop.Visible);
+            });
+        }
+
+        [Fact]
+        public void C6_CropFormCropsAdjustsAndHandsTheBackLayerBack()
+        {
+            Ui.Run(() =>
+            {
+                Start();
+                var crop = new CropForm(new Bitmap(Ui.Picture(400, 300, Blue)), 2, 1);
+                crop.Show();
+                var preview = Ui.Field<PictureBox>(crop, "modified_image");
+                Assert.True(preview.Height > preview.Width);
+                var box = Ui.Field<PictureBox>(crop, "imgbox");
+                Ui.Drag(crop, "imgbox", Point.Empty, new Point(box.Width / 2, box.Height));
+                Ui.Click(crop, "Crop");
+                Assert.Equal(new Size(200, 300), CropForm.croppedImage.Size);
+                Ui.AnswerAdjust(50);
+                Ui.Click(crop, "b2");
+                Assert.InRange(((Bitmap)CropForm.croppedImage).GetPixel(100, 100).R, 120, 135);
+                Assert.Same(CropForm.croppedImage, preview.Image);
+                Ui.Click(crop, "btnedit");
+                Assert.Same(CropForm.croppedImage, MainForm.rightImage);
+                Assert.False(crop.Visible);
+            });
+        }
+
+        [Fact]
+        public void C6_CropFormRotatesAndBlanksTheSelectionWhite()
+        {
+            Ui.Run(() =>
+            {
+                Start();
+                var picture = new Bitmap(Ui.Picture(300, 400, Blue));
+                var crop = new CropForm(picture, 1, 0);
+                crop.Show();
+                Ui.Click(crop, "btn_RotateImg");
+                Assert.Equal(new Size(400, 300), picture.Size);
+                var box = Ui.Field<PictureBox>(crop, "imgbox");
+                Ui.Drag(crop, "imgbox", Point.Empty, new Point(box.Width / 2, box.Height));
+                Ui.Click(crop, "apply_Reset");
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(100, 150).ToArgb());
+                Assert.Equal(Blue.ToArgb(), picture.GetPixel(300, 150).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void C7_ChoosePageAnswersTheChosenPageOrPageOne()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start();
+                Ui.WhenShown(f => f.Text == "pages", dialog =>
+                {
+                    dialog.Controls.OfType<ComboBox>().Single().SelectedIndex = 2;
+                    Ui.Raise(dialog.Controls.OfType<Button>().Single(), "OnClick", System.EventArgs.Empty);
+                });
+                Assert.Equal(3, form.ChoosePage("Page?", "pages", 3));
+                Ui.WhenShown(f => f.Text == "pages", dialog => dialog.Close());
+                Assert.Equal(1, form.ChoosePage("Page?", "pages", 3));
+            });
+        }
+
+        [Fact]
+        public void C8_PrintSendsTheSheetWithTheDemoWatermark()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start();
+                Ui.AnswerOk(dialog => dialog.Text == "Print");
+                Assert.NotNull(Ui.Printed(() => Ui.Click(form, "buttonPrint")));
+                using (var page = new Bitmap(850, 1100))
+                using (var graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    var bounds = new Rectangle(0, 0, 850, 1100);
+                    typeof(MainForm).GetMethod("printDocument1_PrintPage", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { null, new PrintPageEventArgs(graphics, bounds, bounds, new PageSettings()) });
+                    Assert.True(Ui.Share(page, Color.Red, new Rectangle(0, 0, 850, 160)) > 0);
+                }
+            });
+        }
+
+        [Fact]
+        public void C9_TutorialLinkOpensItsAddress()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start();
+                Assert.True(Ui.Opens(Links.TutorialVideo, () => Ui.Click(form, "yt")));
+            });
+        }
+    }
+}
