@@ -1,6 +1,11 @@
+using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Converters;
 using Xunit;
@@ -161,6 +166,83 @@ namespace PhotoTools.Tests
                     Ui.Click(form, button);
                 }
                 Assert.True(Ui.Share(MainForm2.WorkingImage, Color.Black) > 2 * small);
+            });
+        }
+
+        /// <summary>Runs <paramref name="body"/> with the program pointed at a replacement service on <paramref name="port"/>.</summary>
+        static void WithService(int port, bool running, Action body)
+        {
+            var server = running ? Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RemoveBgServer.exe")}\" {port}") { UseShellExecute = false }) : null;
+            Environment.SetEnvironmentVariable("REMOVE_BG_URL", $"http://127.0.0.1:{port}/v1.0/removebg");
+            try
+            {
+                for (var i = 0; running && i < 100; i++)
+                {
+                    try { new TcpClient("127.0.0.1", port).Close(); break; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+                body();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REMOVE_BG_URL", null);
+                server?.Kill();
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void A6_A7_GenerateCutsOutTheBackgroundAndTheColourButtonRecoloursIt()
+        {
+            Ui.Run(() => WithService(FreePort(), true, () =>
+            {
+                var subject = Color.FromArgb(150, 30, 30);
+                var form = StartNoCrop(Ui.Picture(300, 400, Color.FromArgb(225, 225, 225), new Rectangle(75, 100, 150, 300), subject));
+                Ui.Click(form, "btnGetTwo");
+                var photo = (Bitmap)MainForm2.WorkingImage;
+                Assert.NotNull(MainForm2.ProcessedImage);
+                Assert.True(Ui.Near(Color.FromArgb(16, 146, 252), photo.GetPixel(10, 10)));
+                Assert.True(Ui.Near(subject, photo.GetPixel(137, 250)));
+                Assert.Same(photo, Ui.Field<PictureBox>(form, "pbResult").Image);
+                Assert.True(Ui.Share(MainForm2.LayoutImage, Color.FromArgb(16, 146, 252)) > 0.1);
+                var dialog = Ui.Field<ColorDialog>(form, "bgColorDialog");
+                Ui.AnswerOk(dialog, () => dialog.Color = Color.Yellow);
+                Ui.Click(form, "btnSetBackground");
+                photo = (Bitmap)MainForm2.WorkingImage;
+                Assert.True(Ui.Near(Color.Yellow, photo.GetPixel(10, 10)));
+                Assert.True(Ui.Near(subject, photo.GetPixel(137, 250)));
+            }));
+        }
+
+        [Fact]
+        public void A6_GenerateWithoutTheServiceEndsInTheErrorBalloon()
+        {
+            Ui.Run(() => WithService(FreePort(), false, () =>
+            {
+                var form = StartNoCrop();
+                Ui.Click(form, "btnGetTwo");
+                Assert.False(string.IsNullOrEmpty(Ui.Balloon()));
+                Assert.True(Ui.Field<Button>(form, "btnGetTwo").Enabled);
+                Assert.Null(MainForm2.ProcessedImage);
+            }));
+        }
+
+        [Fact]
+        public void A6_GenerateNeedsACropFirst()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(null);
+                Ui.Click(form, "btnGetTwo");
+                Assert.Equal("Please select image.", Ui.Balloon());
             });
         }
 

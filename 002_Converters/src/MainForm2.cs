@@ -166,7 +166,7 @@ namespace Converters
                 // further Generate clicks reuse it instead of sending the photo again.
                 if (ProcessedImage == null)
                 {
-                    string path = "https://api.remove.bg/v1.0/removebg";
+                    string path = Environment.GetEnvironmentVariable("REMOVE_BG_URL") ?? "https://api.remove.bg/v1.0/removebg";
 
                     using (HttpClient client = new HttpClient())
                     {
