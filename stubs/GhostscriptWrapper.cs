@@ -14,16 +14,15 @@ namespace GhostscriptSharp
         public static void GeneratePageThumb(string inputPath, string outputPath, int page, int dpiX, int dpiY)
         {
             var startInfo = new ProcessStartInfo("gs",
-                $"-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=png16m -dFirstPage={page} -dLastPage={page} " +
+                $"-q -dSAFER -dBATCH -dNOPAUSE -sstdout=%stderr -sDEVICE=png16m -dFirstPage={page} -dLastPage={page} " +
                 $"-r{dpiX}x{dpiY} \"-sOutputFile={outputPath}\" \"{inputPath}\"")
             {
                 UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
+                RedirectStandardError = true
             };
             using (var process = Process.Start(startInfo))
             {
-                var error = process.StandardError.ReadToEnd() + process.StandardOutput.ReadToEnd();
+                var error = process.StandardError.ReadToEnd();
                 process.WaitForExit();
                 if (process.ExitCode != 0)
                 {
