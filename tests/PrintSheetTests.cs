@@ -153,7 +153,7 @@ namespace PhotoTools.Tests
             Ui.Run(() =>
             {
                 Start();
-                var crop = new CropForm(new Bitmap(Ui.Picture(400, 300, Blue)), 2, 1);
+                var crop = new CropForm(new Bitmap(Ui.Picture(400, 300, Color.FromArgb(48, 128, 255), new Rectangle(50, 100, 50, 50), Color.Black)), 2, 1);
                 crop.Show();
                 var preview = Ui.Field<PictureBox>(crop, "modified_image");
                 Assert.True(preview.Height > preview.Width);
@@ -161,9 +161,11 @@ namespace PhotoTools.Tests
                 Ui.Drag(crop, "imgbox", Point.Empty, new Point(box.Width / 2, box.Height));
                 Ui.Click(crop, "Crop");
                 Assert.Equal(new Size(200, 300), CropForm.croppedImage.Size);
-                Ui.AnswerAdjust(50);
+                Ui.AnswerAdjust(-50);
                 Ui.Click(crop, "b2");
-                Assert.InRange(((Bitmap)CropForm.croppedImage).GetPixel(100, 100).R, 120, 135);
+                // Darkening stops at 0 rather than wrapping round.
+                Assert.Equal(Color.FromArgb(0, 0, 127).ToArgb(), ((Bitmap)CropForm.croppedImage).GetPixel(150, 250).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), ((Bitmap)CropForm.croppedImage).GetPixel(75, 125).ToArgb());
                 Assert.Same(CropForm.croppedImage, preview.Image);
                 Ui.Click(crop, "btnedit");
                 Assert.Same(CropForm.croppedImage, MainForm.rightImage);

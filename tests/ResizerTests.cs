@@ -213,6 +213,9 @@ namespace PhotoTools.Tests
                 Ui.Click(form, "signaturePictureBox");
                 Assert.Same(MainForm.ResultImage, Ui.Field<PictureBox>(form, "signaturePictureBox").Image);
                 Assert.InRange(((Bitmap)MainForm.ResultImage).GetPixel(300, 300).R, 120, 135);
+                Ui.AnswerAdjust(50);
+                Ui.Click(form, "previewButton");
+                Assert.Same(MainForm.ResultImage, Ui.Field<PictureBox>(form, "signaturePictureBox").Image);
             });
         }
 

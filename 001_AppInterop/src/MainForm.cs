@@ -338,9 +338,11 @@ namespace App.Interop {
                 } else {
                     var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
                     var result = dialog.ShowDialog();
-                    // Only type 0 refreshes the photo box image here.
+                    // Type 0 shows the result in the photo box, type 1 in the signature box.
                     if (typeComboBox.SelectedIndex == 0) {
                         photoPictureBox.Image = ResultImage;
+                    } else {
+                        signaturePictureBox.Image = ResultImage;
                     }
                     photoPictureBox.Refresh();
                 }

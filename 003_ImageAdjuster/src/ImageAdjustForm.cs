@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace ImageAdjuster
@@ -46,29 +47,33 @@ namespace ImageAdjuster
         /// <summary>
         /// Brightness and contrast run from -100 to 100, and 0 leaves a channel as it is. Each
         /// channel becomes (value - 0.5) * (1 + contrast / 100) + 0.5 + brightness / 100, on a 0 to
-        /// 1 scale. The result keeps the source's size and resolution.
+        /// 1 scale, kept within 0 to 1. The result keeps the source's size and resolution.
         /// </summary>
         internal static Bitmap Adjust(Image image, int brightness, int contrast)
         {
             float scale = 1 + contrast / 100f;
             float offset = brightness / 100f + (1 - scale) / 2;
-            var matrix = new ColorMatrix(new[]
-            {
-                new[] { scale, 0, 0, 0, 0 },
-                new[] { 0, scale, 0, 0, 0 },
-                new[] { 0, 0, scale, 0, 0 },
-                new[] { 0, 0, 0, 1f, 0 },
-                new[] { offset, offset, offset, 0, 1f }
-            });
-            var result = new Bitmap(image.Width, image.Height);
+            var result = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
             result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
             using (var graphics = Graphics.FromImage(result))
-            using (var attributes = new ImageAttributes())
             {
-                attributes.SetColorMatrix(matrix);
                 graphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height),
-                    0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+                    0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
             }
+            // Each pixel is four bytes, blue, green, red and alpha; alpha stays as it is.
+            var data = result.LockBits(new Rectangle(0, 0, result.Width, result.Height),
+                ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            var pixels = new byte[data.Stride * data.Height];
+            Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            for (int i = 0; i < pixels.Length; i += 4)
+            {
+                for (int channel = i; channel < i + 3; channel++)
+                {
+                    pixels[channel] = (byte)Math.Max(0f, Math.Min(255f, (pixels[channel] / 255f * scale + offset) * 255));
+                }
+            }
+            Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+            result.UnlockBits(data);
             return result;
         }
 
