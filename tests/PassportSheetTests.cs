@@ -363,7 +363,8 @@ namespace PhotoTools.Tests
             Ui.Run(() =>
             {
                 var form = Start(null);
-                Assert.True(Ui.Opens(Urls.YoutubeChannel, () => Ui.Click(form, "pictureBox2")));
+                Assert.Equal(Urls.YoutubeChannel, Ui.Opened(() => Ui.Click(form, "pictureBox2")));
+                Assert.True(form.Visible);
             });
         }
     }

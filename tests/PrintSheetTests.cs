@@ -235,7 +235,8 @@ namespace PhotoTools.Tests
             Ui.Run(() =>
             {
                 var form = Start();
-                Assert.True(Ui.Opens(Links.TutorialVideo, () => Ui.Click(form, "yt")));
+                Assert.Equal(Links.TutorialVideo, Ui.Opened(() => Ui.Click(form, "yt")));
+                Assert.True(form.Visible);
             });
         }
     }

@@ -246,7 +246,8 @@ namespace PhotoTools.Tests
             Ui.Run(() =>
             {
                 var form = Start(null);
-                Assert.True(Ui.Opens(HelpTopics.CropTool, () => Ui.Click(form, "helpPictureBox")));
+                Assert.Equal(HelpTopics.CropTool, Ui.Opened(() => Ui.Click(form, "helpPictureBox")));
+                Assert.True(form.Visible);
             });
         }
     }

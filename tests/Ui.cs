@@ -169,24 +169,20 @@ namespace PhotoTools.Tests
         }
 
         /// <summary>
-        /// Whether <paramref name="click"/> hands <paramref name="address"/> to the system. Mono
-        /// here has no URL handler: it looks the address up as a program on PATH, so one is put
-        /// there under the address's name, and it leaves a mark when it runs.
+        /// The address that <paramref name="click"/> hands to the system's opener, xdg-open, which
+        /// passes it on to the browser named in BROWSER: here a script that records it.
         /// </summary>
-        public static bool Opens(string address, Action click)
+        public static string Opened(Action click)
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Folder, "opener")).FullName;
-            var program = Path.Combine(folder, address.Replace("://", ":/"));
-            var mark = program + ".opened";
-            Directory.CreateDirectory(Path.GetDirectoryName(program));
-            File.Delete(mark);
-            File.WriteAllText(program, "#!/bin/sh\ntouch '" + mark + "'\n");
-            System.Diagnostics.Process.Start("chmod", "+x '" + program + "'").WaitForExit();
-            var path = Environment.GetEnvironmentVariable("PATH");
-            if (!path.StartsWith(folder)) Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            var browser = Path.Combine(Folder, "browser");
+            var record = browser + ".txt";
+            File.Delete(record);
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > '" + record + ".part' && mv '" + record + ".part' '" + record + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x '" + browser + "'").WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
             click();
-            for (var i = 0; i < 100 && !File.Exists(mark); i++) Thread.Sleep(100);
-            return File.Exists(mark);
+            for (var i = 0; i < 100 && !File.Exists(record); i++) Thread.Sleep(100);
+            return File.Exists(record) ? File.ReadAllText(record).Trim() : null;
         }
 
         /// <summary>Waits for the cups-pdf printer to write a new PDF while <paramref name="print"/> runs.</summary>

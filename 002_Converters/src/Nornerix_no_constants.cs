@@ -87,8 +87,16 @@ namespace Converters
     {
         internal static void Open(string address)
         {
-            // The system opens the address with its own handler for it.
-            System.Diagnostics.Process.Start(address);
+            // The system opens the address with its own handler for it: on Windows through the
+            // shell, elsewhere (Mono on Linux) through the desktop's opener, xdg-open.
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", address);
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(address);
+            }
         }
     }
 }
