@@ -347,13 +347,18 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A13_PrintSendsTheSheetToThePrinter()
+        public void A13_PrintPutsTheSheetAt4By6InchesInTheCorner()
         {
             Ui.Run(() =>
             {
                 var form = StartNoCrop();
                 Ui.AnswerOk(dialog => dialog.Text == "Print");
-                Assert.NotNull(Ui.Printed(() => Ui.Click(form, "btnPrint")));
+                var page = Ui.Printed(() => Ui.Click(form, "btnPrint"));
+                // At 100 dpi the sheet is 400 x 600 pixels, its eight copies 130 x 165, and all of
+                // them lie within it.
+                var copies = 8 * 130 * 165;
+                Assert.InRange(Ui.Share(page, Blue) * page.Width * page.Height, copies * 0.95, copies * 1.05);
+                Assert.InRange(Ui.Share(page, Blue, new Rectangle(0, 0, 400, 600)) * 400 * 600, copies * 0.95, copies * 1.05);
             });
         }
 

@@ -1,8 +1,6 @@
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ImageAdjuster;
 using Xunit;
@@ -210,22 +208,21 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C8_PrintSendsTheSheetWithTheDemoWatermark()
+        public void C8_PrintFillsThePageWithTheSheetAndTheDemoWatermark()
         {
             Ui.Run(() =>
             {
                 var form = Start();
+                Load(form, "button3", Ui.Picture(400, 300, Blue));
+                Load(form, "button4", Ui.Picture(400, 300, Color.Red));
                 Ui.AnswerOk(dialog => dialog.Text == "Print");
-                Assert.NotNull(Ui.Printed(() => Ui.Click(form, "buttonPrint")));
-                using (var page = new Bitmap(850, 1100))
-                using (var graphics = Graphics.FromImage(page))
-                {
-                    graphics.Clear(Color.White);
-                    var bounds = new Rectangle(0, 0, 850, 1100);
-                    typeof(MainForm).GetMethod("printDocument1_PrintPage", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(form, new object[] { null, new PrintPageEventArgs(graphics, bounds, bounds, new PageSettings()) });
-                    Assert.True(Ui.Share(page, Color.Red, new Rectangle(0, 0, 850, 160)) > 0);
-                }
+                var page = Ui.Printed(() => Ui.Click(form, "buttonPrint"));
+                // The A4 sheet at 300 dpi fills the page rendered at 100 dpi: its slots at a third.
+                Rectangle front = new Rectangle(50, 33, 343, 220), back = new Rectangle(410, 33, 343, 220);
+                Assert.True(Ui.Share(page, Blue, front) > 0.8);
+                Assert.True(Ui.Share(page, Color.Red, back) > 0.95);
+                // The watermark lines are red on the blue front layer.
+                Assert.True(Ui.Share(page, Color.Red, front) > 0);
             });
         }
 

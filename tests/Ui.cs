@@ -185,8 +185,11 @@ namespace PhotoTools.Tests
             return File.Exists(record) ? File.ReadAllText(record).Trim() : null;
         }
 
-        /// <summary>Waits for the cups-pdf printer to write a new PDF while <paramref name="print"/> runs.</summary>
-        public static string Printed(Action print)
+        /// <summary>
+        /// Page 1 of the PDF that the cups-pdf printer writes while <paramref name="print"/> runs,
+        /// rendered by Ghostscript at 100 dpi, or null when none is written.
+        /// </summary>
+        public static Bitmap Printed(Action print)
         {
             var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             var before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
@@ -194,7 +197,12 @@ namespace PhotoTools.Tests
             for (var i = 0; i < 300; i++)
             {
                 var made = Directory.Exists(folder) ? Directory.GetFiles(folder).Except(before).FirstOrDefault() : null;
-                if (made != null) return made;
+                if (made != null && File.ReadAllText(made).TrimEnd().EndsWith("%%EOF"))
+                {
+                    var png = Path.Combine(Folder, Path.GetFileName(made) + ".png");
+                    System.Diagnostics.Process.Start("gs", $"-q -dNOPAUSE -dBATCH -dLastPage=1 -sDEVICE=png16m -r100 \"-sOutputFile={png}\" \"{made}\"").WaitForExit();
+                    return new Bitmap(png);
+                }
                 Thread.Sleep(100);
             }
             return null;

@@ -554,9 +554,9 @@ namespace Converters
         {
             try
             {
-                // DrawImage at a point scales by the image's own resolution. The 800 × 1200 sheet
-                // at 200 dpi therefore prints 4 × 6 inches from the page corner.
-                e.Graphics.DrawImage(LayoutImage, 0, 0);
+                // The sheet is drawn at its own size in hundredths of an inch (pixels × 100 / dpi):
+                // the 800 × 1200 sheet at 200 dpi prints 4 × 6 inches from the page corner.
+                e.Graphics.DrawImage(LayoutImage, 0, 0, LayoutImage.Width * 100f / LayoutImage.HorizontalResolution, LayoutImage.Height * 100f / LayoutImage.VerticalResolution);
             }
             catch (System.Exception ex)
             {

@@ -309,9 +309,9 @@ namespace ImageAdjuster
 		{
 		    try
 			{
-		        // The composed sheet is drawn at the page origin. HasMorePages stays false, so
-		        // exactly one page prints.
-		        e1.Graphics.DrawImage(combinedImage, 0, 0);
+		        // The composed sheet is drawn at the page origin at its own size in hundredths of
+		        // an inch (pixels x 100 / dpi). HasMorePages stays false, so exactly one page prints.
+		        e1.Graphics.DrawImage(combinedImage, 0, 0, combinedImage.Width * 100f / combinedImage.HorizontalResolution, combinedImage.Height * 100f / combinedImage.VerticalResolution);
 		        // Any license mode other than 1 adds six red text lines at fixed offsets across
 		        // the top of the page.
 		        if(UserSession.LicenseMode != 1)
