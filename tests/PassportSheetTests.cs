@@ -320,7 +320,8 @@ namespace PhotoTools.Tests
         {
             Ui.Run(() =>
             {
-                var form = Start(Ui.Picture(400, 500, Blue));
+                var form = Start(Ui.Jpeg(400, 500, Blue));
+                Ui.Paint();
                 Ui.Click(form, "p_rtImage");
                 Assert.Equal(new Size(500, 400), MainForm2.SourceImage.Size);
             });

@@ -177,16 +177,20 @@ namespace PhotoTools.Tests
             Ui.Run(() =>
             {
                 Start();
-                var picture = new Bitmap(Ui.Picture(300, 400, Blue));
-                var crop = new CropForm(picture, 1, 0);
+                var crop = new CropForm(Image.FromFile(Ui.Jpeg(300, 400, Blue)), 1, 4);
                 crop.Show();
+                Ui.Paint();
                 Ui.Click(crop, "btn_RotateImg");
+                var picture = Ui.Field<Bitmap>(crop, "img");
                 Assert.Equal(new Size(400, 300), picture.Size);
+                // In the combined mode the whole turned picture is the result until a crop.
+                Assert.Same(picture, CropForm.croppedImage);
                 var box = Ui.Field<PictureBox>(crop, "imgbox");
+                Assert.Same(picture, box.Image);
                 Ui.Drag(crop, "imgbox", Point.Empty, new Point(box.Width / 2, box.Height));
                 Ui.Click(crop, "apply_Reset");
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(100, 150).ToArgb());
-                Assert.Equal(Blue.ToArgb(), picture.GetPixel(300, 150).ToArgb());
+                Assert.True(Ui.Near(Blue, picture.GetPixel(300, 150)));
             });
         }
 

@@ -184,7 +184,8 @@ namespace PhotoTools.Tests
         {
             Ui.Run(() =>
             {
-                var form = Start(Ui.Picture(600, 800, Blue));
+                var form = Start(Ui.Jpeg(600, 800, Blue));
+                Ui.Paint();
                 Ui.Click(form, "rotatePictureBox");
                 Assert.Equal(new Size(800, 600), MainForm.OriginalImage.Size);
             });

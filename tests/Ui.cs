@@ -84,6 +84,12 @@ namespace PhotoTools.Tests
                 .Invoke(control, new object[] { args });
         }
 
+        /// <summary>Lets the shown windows paint, for half a second.</summary>
+        public static void Paint()
+        {
+            for (var i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(50); }
+        }
+
         /// <summary>Clicks the control named <paramref name="name"/> on <paramref name="form"/>.</summary>
         public static void Click(object form, string name) => Raise(Field<Control>(form, name), "OnClick", EventArgs.Empty);
 
@@ -237,6 +243,14 @@ namespace PhotoTools.Tests
             chunk.AddRange(Enumerable.Reverse(BitConverter.GetBytes(~crc)));
             png.InsertRange(33, chunk);
             File.WriteAllBytes(path, png.ToArray());
+            return path;
+        }
+
+        /// <summary>Writes a JPEG of <paramref name="color"/>, which loads as a 24-bit picture.</summary>
+        public static string Jpeg(int width, int height, Color color)
+        {
+            var path = Path.Combine(Folder, $"{Guid.NewGuid():N}.jpg");
+            using (var bitmap = new Bitmap(Picture(width, height, color))) bitmap.Save(path, ImageFormat.Jpeg);
             return path;
         }
 

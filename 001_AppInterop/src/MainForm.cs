@@ -354,10 +354,11 @@ namespace App.Interop {
 
         private void RotatePictureBox_Click(object sender, EventArgs e) {
             try {
-                // This rotates the shared OriginalImage in place. sourcePictureBox shows that same
-                // instance, so a Refresh is enough to display it.
+                // This rotates a copy of OriginalImage, which takes its place and is shown in
+                // sourcePictureBox (libgdiplus can't turn a shown 24-bit picture in place).
+                OriginalImage = (Image)OriginalImage.Clone();
                 OriginalImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                sourcePictureBox.Refresh();
+                sourcePictureBox.Image = OriginalImage;
             } catch (Exception ex) {
                 TrayIcon.ShowBalloonTip(15000, "", ex.Message,
                     ToolTipIcon.Error);

@@ -369,10 +369,11 @@ namespace Converters
         {
             try
             {
-                // Rotates the loaded picture in place. The picture box shows the same object, so a
-                // refresh is enough to show it.
+                // Rotates a copy of the loaded picture, which takes its place and is shown in the
+                // picture box (libgdiplus can't turn a shown 24-bit picture in place).
+                SourceImage = (Image)SourceImage.Clone();
                 SourceImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                pbImage.Refresh();
+                pbImage.Image = SourceImage;
             }
             catch (System.Exception ex)
             {

@@ -204,10 +204,13 @@ namespace ImageAdjuster
         {
             try
             {
-                // Rotates img in place. imgbox.Image refers to the same object, so a Refresh shows
-                // it. The next selection is scaled against the rotated size.
+                // Rotates a copy of img, which takes its place, in imgbox and, in combined mode, as
+                // croppedImage (libgdiplus can't turn a shown 24-bit picture in place). The next
+                // selection is scaled against the rotated size.
+                img = (Image)img.Clone();
                 img.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                imgbox.Refresh();
+                if (pcbside == 4) croppedImage = img;
+                imgbox.Image = img;
             }
             catch(Exception ex)
             {
