@@ -185,12 +185,16 @@ namespace PhotoTools.Tests
                 Assert.Equal(new Size(400, 300), picture.Size);
                 // In the combined mode the whole turned picture is the result until a crop.
                 Assert.Same(picture, CropForm.croppedImage);
+                Ui.AnswerAdjust(-50);
+                Ui.Click(crop, "b2");
+                picture = Ui.Field<Bitmap>(crop, "img");
+                Assert.Equal(new Size(400, 300), picture.Size);
                 var box = Ui.Field<PictureBox>(crop, "imgbox");
                 Assert.Same(picture, box.Image);
                 Ui.Drag(crop, "imgbox", Point.Empty, new Point(box.Width / 2, box.Height));
                 Ui.Click(crop, "apply_Reset");
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(100, 150).ToArgb());
-                Assert.True(Ui.Near(Blue, picture.GetPixel(300, 150)));
+                Assert.True(Ui.Near(Color.FromArgb(0, 0, 127), picture.GetPixel(300, 150)));
             });
         }
 

@@ -54,7 +54,9 @@ namespace ImageAdjuster
             float scale = 1 + contrast / 100f;
             float offset = brightness / 100f + (1 - scale) / 2;
             var result = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
-            result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // libgdiplus reads a JPEG that gives no density as 0 dpi, which SetResolution refuses.
+            if (image.HorizontalResolution > 0)
+                result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
             using (var graphics = Graphics.FromImage(result))
             {
                 graphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height),
