@@ -47,7 +47,8 @@ namespace ImageAdjuster
         /// <summary>
         /// Brightness and contrast run from -100 to 100, and 0 leaves a channel as it is. Each
         /// channel becomes (value - 0.5) * (1 + contrast / 100) + 0.5 + brightness / 100, on a 0 to
-        /// 1 scale, kept within 0 to 1. The result keeps the source's size and resolution.
+        /// 1 scale, kept within 0 to 1. The result keeps the source's size, and its resolution where
+        /// it has one.
         /// </summary>
         internal static Bitmap Adjust(Image image, int brightness, int contrast)
         {
