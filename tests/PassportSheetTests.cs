@@ -106,15 +106,16 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A3_ADragUpAndLeftEndsInTheErrorBalloon()
+        public void A3_ADragUpAndLeftCropsTheSelection()
         {
             Ui.Run(() =>
             {
-                var form = Start(Ui.Picture(400, 500, Blue));
-                Ui.Drag(form, "pbImage", new Point(300, 300), new Point(100, 100));
+                var form = Start(Ui.Picture(400, 500, Color.Lime, new Rectangle(200, 0, 200, 500), Blue));
+                var box = Ui.Field<PictureBox>(form, "pbImage");
+                Ui.Drag(form, "pbImage", new Point(box.Width - 4, box.Height - 4), new Point(box.Width / 2 + 4, 4));
                 Ui.Click(form, "button1");
-                Assert.False(string.IsNullOrEmpty(Ui.Balloon()));
-                Assert.False(Ui.Field<bool>(form, "isInitialImageSet"));
+                Assert.True(Ui.Field<bool>(form, "isInitialImageSet"));
+                Assert.True(Ui.Share(MainForm2.WorkingImage, Blue) > 0.99);
             });
         }
 

@@ -156,7 +156,8 @@ namespace PhotoTools.Tests
                 var preview = Ui.Field<PictureBox>(crop, "modified_image");
                 Assert.True(preview.Height > preview.Width);
                 var box = Ui.Field<PictureBox>(crop, "imgbox");
-                Ui.Drag(crop, "imgbox", Point.Empty, new Point(box.Width / 2, box.Height));
+                // A drag up and left selects the same area as one down and right.
+                Ui.Drag(crop, "imgbox", new Point(box.Width / 2, box.Height), Point.Empty);
                 Ui.Click(crop, "Crop");
                 Assert.Equal(new Size(200, 300), CropForm.croppedImage.Size);
                 Ui.AnswerAdjust(-50);
@@ -191,7 +192,7 @@ namespace PhotoTools.Tests
                 Assert.Equal(new Size(400, 300), picture.Size);
                 var box = Ui.Field<PictureBox>(crop, "imgbox");
                 Assert.Same(picture, box.Image);
-                Ui.Drag(crop, "imgbox", Point.Empty, new Point(box.Width / 2, box.Height));
+                Ui.Drag(crop, "imgbox", new Point(box.Width / 2, box.Height), Point.Empty);
                 Ui.Click(crop, "apply_Reset");
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(100, 150).ToArgb());
                 Assert.True(Ui.Near(Color.FromArgb(0, 0, 127), picture.GetPixel(300, 150)));

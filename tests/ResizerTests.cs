@@ -77,6 +77,22 @@ namespace PhotoTools.Tests
             });
         }
 
+        [Fact]
+        public void B3_ADragUpAndLeftCropsTheSelection()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(Ui.Picture(600, 800, Color.Lime, new Rectangle(300, 400, 300, 400), Blue));
+                Crop(form, "0", "0");
+                var box = Ui.Field<PictureBox>(form, "sourcePictureBox");
+                Ui.Drag(form, "sourcePictureBox", new Point(box.Width - 1, box.Height - 1), new Point(box.Width / 2 + 4, box.Height / 2 + 4));
+                Ui.Click(form, "cropButton");
+                Assert.True(Ui.Field<bool>(form, "isCropped"));
+                Assert.InRange(MainForm.ResultImage.Width, 290, 300);
+                Assert.Equal(0, Ui.Share(MainForm.ResultImage, Color.Lime));
+            });
+        }
+
         [Theory]
         [InlineData("3.5", "4.5", "100", 1, 137, 177)]
         [InlineData("200.7", "300", "100", 2, 200, 300)]

@@ -152,11 +152,14 @@ namespace App.Interop {
         }
 
         /// <summary>
-        /// This redraws the final rectangle because CreateGraphics output is not kept and the last
-        /// move may have left the box freshly repainted.
+        /// A drag left or up is turned round here, so the selection starts at its top-left corner
+        /// with a positive size. This then redraws the final rectangle because CreateGraphics
+        /// output is not kept and the last move may have left the box freshly repainted.
         /// </summary>
         private void SourcePictureBox_MouseUp(object sender, MouseEventArgs e) {
             Cursor = Cursors.Default;
+            if (selectionWidth < 0) { startX += selectionWidth; selectionWidth = -selectionWidth; }
+            if (selectionHeight < 0) { startY += selectionHeight; selectionHeight = -selectionHeight; }
             sourcePictureBox.CreateGraphics().DrawRectangle(selectionPen, startX,
                 startY, selectionWidth, selectionHeight);
         }

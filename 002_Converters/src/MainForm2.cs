@@ -101,9 +101,8 @@ namespace Converters
                     // also removes the last rectangle.
                     pbImage.Refresh();
                     // x2 and y2 hold the width and height of the selection relative to the press
-                    // point, not a second corner. Dragging left or up makes them negative, and the
-                    // later Clone then throws; the crop handler catches this and clears
-                    // isInitialImageSet.
+                    // point, not a second corner. Dragging left or up makes them negative until the
+                    // mouse is released.
                     x2 = e.X - x1;
                     y2 = e.Y - y1;
                     pbImage.CreateGraphics().DrawRectangle(SelectionPen, x1, y1, x2, y2);
@@ -133,6 +132,10 @@ namespace Converters
         private void PbImage_MouseUp(object sender, MouseEventArgs e)
         {
             this.Cursor = Cursors.Default;
+            // A drag left or up is turned round, so the selection starts at its top-left corner
+            // with a positive size.
+            if (x2 < 0) { x1 += x2; x2 = -x2; }
+            if (y2 < 0) { y1 += y2; y2 = -y2; }
             pbImage.CreateGraphics().DrawRectangle(SelectionPen, x1, y1, x2, y2);
         }
 

@@ -141,6 +141,10 @@ namespace ImageAdjuster
         private void imgbox_MouseUp(object sender, MouseEventArgs e)
         {
             this.Cursor = Cursors.Default;
+            // A drag left or up is turned round, so the selection starts at its top-left corner
+            // with a positive size.
+            if (end_x < 0) { start_x += end_x; end_x = -end_x; }
+            if (end_y < 0) { start_y += end_y; end_y = -end_y; }
             // Redraws the final rectangle, since the last MouseMove's drawing may already be gone.
             imgbox.CreateGraphics().DrawRectangle(selectionPen, start_x, start_y, end_x, end_y);
         }
