@@ -129,7 +129,8 @@ namespace App.Interop {
                     // them negative.
                     selectionWidth = e.X - startX;
                     selectionHeight = e.Y - startY;
-                    sourcePictureBox.CreateGraphics().DrawRectangle(selectionPen,
+                    using var graphics = sourcePictureBox.CreateGraphics();
+                    graphics.DrawRectangle(selectionPen,
                         startX, startY, selectionWidth,
                         selectionHeight);
                 }
@@ -160,7 +161,8 @@ namespace App.Interop {
             Cursor = Cursors.Default;
             if (selectionWidth < 0) { startX += selectionWidth; selectionWidth = -selectionWidth; }
             if (selectionHeight < 0) { startY += selectionHeight; selectionHeight = -selectionHeight; }
-            sourcePictureBox.CreateGraphics().DrawRectangle(selectionPen, startX,
+            using var graphics = sourcePictureBox.CreateGraphics();
+            graphics.DrawRectangle(selectionPen, startX,
                 startY, selectionWidth, selectionHeight);
         }
 
@@ -253,17 +255,20 @@ namespace App.Interop {
         private void OpenButton_Click(object sender, EventArgs e) {
             try {
                 if (openFileDialog.ShowDialog() == DialogResult.OK) {
+                    var previousImage = OriginalImage;
                     // Files whose uppercased extension contains Strings.Get(197) go through
                     // Ghostscript. Page 1 is rendered at 300 by 300 resolution into
-                    // ImageAdjuster.TempPaths.ThumbnailPath and then loaded from there.
+                    // ImageAdjuster.TempPaths.ThumbnailPath and then loaded from its bytes, so the
+                    // file stays free for the next PDF.
                     if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(197))) {
                         GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName,
                             ImageAdjuster.TempPaths.ThumbnailPath, 1, 300, 300);
-                        OriginalImage = Image.FromFile(ImageAdjuster.TempPaths.ThumbnailPath);
+                        OriginalImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(ImageAdjuster.TempPaths.ThumbnailPath)));
                     } else {
                         OriginalImage = Image.FromFile(openFileDialog.FileName);
                     }
                     sourcePictureBox.Image = OriginalImage;
+                    previousImage?.Dispose();
                     // A new source resets both previews and clears isCropped, so the old result
                     // cannot be saved against the new image.
                     photoPictureBox.Image = ImageHolder.Picture;
@@ -283,7 +288,7 @@ namespace App.Interop {
                 } else {
                     // The dialog gets the current type index. ResultImage is read again after it
                     // closes.
-                    var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
+                    using var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
                     var result = dialog.ShowDialog();
                     photoPictureBox.Image = ResultImage;
                     photoPictureBox.Refresh();
@@ -299,7 +304,7 @@ namespace App.Interop {
                 if (!isCropped) {
                     TrayIcon.ShowBalloonTip(15000, "", Strings.Get(204), ToolTipIcon.Warning);
                 } else {
-                    var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
+                    using var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
                     var result = dialog.ShowDialog();
                     signaturePictureBox.Image = ResultImage;
                     signaturePictureBox.Refresh();
@@ -339,7 +344,7 @@ namespace App.Interop {
                 if (!isCropped) {
                     TrayIcon.ShowBalloonTip(15000, "", Strings.Get(204), ToolTipIcon.Warning);
                 } else {
-                    var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
+                    using var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
                     var result = dialog.ShowDialog();
                     // Type 0 shows the result in the photo box, type 1 in the signature box.
                     if (typeComboBox.SelectedIndex == 0) {
@@ -502,6 +507,7 @@ namespace App.Interop {
 
         protected override void Dispose(bool disposing) {
             if (disposing) {
+                TrayIcon.Dispose();
                 if (components != null) {
                     components.Dispose();
                 }
