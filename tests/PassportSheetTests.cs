@@ -207,6 +207,7 @@ namespace PhotoTools.Tests
             {
                 var subject = Color.FromArgb(150, 30, 30);
                 var form = StartNoCrop(Ui.Picture(300, 400, Color.FromArgb(225, 225, 225), new Rectangle(75, 100, 150, 300), subject));
+                Ui.Field<TextBox>(form, "txtTop").Text = "Remark";
                 Ui.Click(form, "btnGetTwo");
                 var photo = (Bitmap)MainForm2.WorkingImage;
                 Assert.NotNull(MainForm2.ProcessedImage);
@@ -220,6 +221,8 @@ namespace PhotoTools.Tests
                 photo = (Bitmap)MainForm2.WorkingImage;
                 Assert.True(Ui.Near(Color.Yellow, photo.GetPixel(10, 10)));
                 Assert.True(Ui.Near(subject, photo.GetPixel(137, 250)));
+                // The remark's white band is drawn again over the recoloured photo.
+                Assert.Equal(1, Ui.Share(photo, Color.White, new Rectangle(photo.Width - 20, photo.Height - photo.Height / 10, 20, photo.Height / 10)));
             }));
         }
 
@@ -233,6 +236,8 @@ namespace PhotoTools.Tests
                 Assert.False(string.IsNullOrEmpty(Ui.Balloon()));
                 Assert.True(Ui.Field<Button>(form, "btnGetTwo").Enabled);
                 Assert.Null(MainForm2.ProcessedImage);
+                // The photo is kept as it was.
+                Assert.True(Ui.Share(MainForm2.WorkingImage, Blue) > 0.99);
             }));
         }
 
@@ -338,7 +343,8 @@ namespace PhotoTools.Tests
                 {
                     var path = Path.Combine(Ui.Folder, button + ".jpg");
                     Ui.AnswerFile(Ui.Field<SaveFileDialog>(form, "saveFileDialog1"), path);
-                    Ui.Click(form, button);
+                    // The saved file is then handed to the system to open.
+                    Assert.Equal(path, Ui.Opened(() => Ui.Click(form, button)));
                     using (var saved = Image.FromFile(path))
                     {
                         Assert.Equal(ImageFormat.Jpeg, saved.RawFormat);

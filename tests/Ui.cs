@@ -175,8 +175,9 @@ namespace PhotoTools.Tests
         }
 
         /// <summary>
-        /// The address that <paramref name="click"/> hands to the system's opener, xdg-open, which
-        /// passes it on to the browser named in BROWSER: here a script that records it.
+        /// The address or file that <paramref name="click"/> hands to the system's opener, xdg-open,
+        /// which passes it on to the browser named in BROWSER: here a script that records it. No
+        /// desktop handler or mailcap rule is found first, so files go to BROWSER as well.
         /// </summary>
         public static string Opened(Action click)
         {
@@ -186,6 +187,7 @@ namespace PhotoTools.Tests
             File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > '" + record + ".part' && mv '" + record + ".part' '" + record + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x '" + browser + "'").WaitForExit();
             Environment.SetEnvironmentVariable("BROWSER", browser);
+            foreach (var name in new[] { "XDG_DATA_HOME", "XDG_DATA_DIRS", "MAILCAPS" }) Environment.SetEnvironmentVariable(name, Folder);
             click();
             for (var i = 0; i < 100 && !File.Exists(record); i++) Thread.Sleep(100);
             return File.Exists(record) ? File.ReadAllText(record).Trim() : null;

@@ -17,6 +17,10 @@ namespace Converters
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                TrayIcon.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -105,7 +105,8 @@ namespace Converters
                     // mouse is released.
                     x2 = e.X - x1;
                     y2 = e.Y - y1;
-                    pbImage.CreateGraphics().DrawRectangle(SelectionPen, x1, y1, x2, y2);
+                    using Graphics selectionGraphics = pbImage.CreateGraphics();
+                    selectionGraphics.DrawRectangle(SelectionPen, x1, y1, x2, y2);
                 }
             }
             catch (Exception ex)
@@ -136,7 +137,8 @@ namespace Converters
             // with a positive size.
             if (x2 < 0) { x1 += x2; x2 = -x2; }
             if (y2 < 0) { y1 += y2; y2 = -y2; }
-            pbImage.CreateGraphics().DrawRectangle(SelectionPen, x1, y1, x2, y2);
+            using Graphics selectionGraphics = pbImage.CreateGraphics();
+            selectionGraphics.DrawRectangle(SelectionPen, x1, y1, x2, y2);
         }
 
         /// <summary>
@@ -204,7 +206,7 @@ namespace Converters
                 // Only a failed name lookup is retried, matched on the exception text. Retries
                 // stop once trycount reaches 3, so at most four requests are made, each 3 s apart,
                 // and all of it blocks the UI thread.
-                if (ex.Message.Contains("The remote name could not be resolved") && trycount < 3)
+                if ((ex.ToString().Contains("The remote name could not be resolved") || ex.ToString().Contains("No such host is known")) && trycount < 3)
                 {
                     System.Threading.Thread.Sleep(3000);
                     SettAllBackground(trycount + 1);
@@ -236,14 +238,19 @@ namespace Converters
             try
             {
                 SettAllBackground(0);
+                // A failed service call has shown its error and left ProcessedImage empty, so the
+                // photo is kept as it is.
+                if (ProcessedImage == null)
+                {
+                    btnGetTwo.Enabled = true;
+                    return;
+                }
 
                 Graphics backupGraphics = Graphics.FromImage(WorkingImage);
                 // The order matters. The chosen colour is painted first and the cut-out is drawn
                 // over it, so only the parts the service left transparent show the background
                 // colour.
                 backupGraphics.Clear(bgColorDialog.Color);
-                // If the service call failed, ProcessedImage can still be empty here. DrawImage
-                // then throws, and the catch below reports it.
                 backupGraphics.DrawImage(ProcessedImage, 0, 0, WorkingImage.Width, WorkingImage.Height);
                 // BackupImage keeps the coloured photo without captions. Caption edits rebuild
                 // from it so that new text is not drawn over old text.
@@ -265,13 +272,14 @@ namespace Converters
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
+                    Image previousImage = SourceImage;
                     if (Path.GetExtension(openFileDialog1.FileName).ToUpper().Contains("PDF"))
                     {
-                        // Only page 1 of a PDF is rendered, at 300 dpi, to a file that is then
-                        // loaded as the source picture.
+                        // Only page 1 of a PDF is rendered, at 300 dpi, to a file whose bytes are then
+                        // loaded as the source picture, so the file stays free for the next PDF.
                         GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb(openFileDialog1.FileName, ImageAdjuster.TempPaths.ThumbnailPath, 1, 300, 300);
 
-                        SourceImage = Image.FromFile(ImageAdjuster.TempPaths.ThumbnailPath);
+                        SourceImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(ImageAdjuster.TempPaths.ThumbnailPath)));
                     }
                     else
                     {
@@ -279,6 +287,7 @@ namespace Converters
                     }
 
                     pbImage.Image = SourceImage;
+                    previousImage?.Dispose();
                     pbResult.Image = ImageHolder.CachedImage;
 
                     // A newly loaded picture invalidates the previous photo. Caption, layout and
@@ -303,7 +312,7 @@ namespace Converters
                 }
                 else
                 {
-                    MainForm dlg = new MainForm();
+                    using MainForm dlg = new MainForm();
                     DialogResult i = dlg.ShowDialog();
                     pbResult.Image = WorkingImage;
                     pbResult.Refresh();
@@ -342,7 +351,7 @@ namespace Converters
                 }
                 else
                 {
-                    MainForm dlg = new MainForm();
+                    using MainForm dlg = new MainForm();
                     var i = dlg.ShowDialog();
                     // The edited picture becomes the new caption-free base. It goes to
                     // ThumbnailImage when there is no background result and to BackupImage when
@@ -543,7 +552,7 @@ namespace Converters
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
                         LayoutImage.Save(saveFileDialog1.FileName, ImageFormat.Jpeg);
-                        System.Diagnostics.Process.Start(System.Diagnostics.Process.GetCurrentProcess().StartInfo.FileName, "\"" + saveFileDialog1.FileName + "\"");
+                        WebLauncher.Open(saveFileDialog1.FileName);
                     }
                 }
             }
@@ -715,7 +724,8 @@ namespace Converters
         {
             try
             {
-                Graphics rectGraph = Graphics.FromImage(WorkingImage);
+                using Graphics rectGraph = Graphics.FromImage(WorkingImage);
+                using SolidBrush topBrush = new SolidBrush(FontDialog.Color), bottomBrush = new SolidBrush(FontDialog1.Color);
 
                 // Each line of text is centered horizontally.
                 StringFormat stringFormat = new StringFormat();
@@ -735,10 +745,10 @@ namespace Converters
                             WorkingImage.Height - (WorkingImage.Height / 5),
                             WorkingImage.Width,
                             WorkingImage.Height / 5);
-                        rectGraph.DrawString(txtTop.Text, FontDialog.Font, new SolidBrush(FontDialog.Color),
+                        rectGraph.DrawString(txtTop.Text, FontDialog.Font, topBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 5), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
-                        rectGraph.DrawString(txtBottom.Text, FontDialog1.Font, new SolidBrush(FontDialog1.Color),
+                        rectGraph.DrawString(txtBottom.Text, FontDialog1.Font, bottomBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 10), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
                     }
@@ -750,7 +760,7 @@ namespace Converters
                             WorkingImage.Height - (WorkingImage.Height / 10),
                             WorkingImage.Width,
                             WorkingImage.Height / 10);
-                        rectGraph.DrawString(txtTop.Text, FontDialog.Font, new SolidBrush(FontDialog.Color),
+                        rectGraph.DrawString(txtTop.Text, FontDialog.Font, topBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 10), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
                     }
@@ -765,7 +775,7 @@ namespace Converters
                             WorkingImage.Height - (WorkingImage.Height / 10),
                             WorkingImage.Width,
                             WorkingImage.Height / 10);
-                        rectGraph.DrawString(txtBottom.Text, FontDialog1.Font, new SolidBrush(FontDialog1.Color),
+                        rectGraph.DrawString(txtBottom.Text, FontDialog1.Font, bottomBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 10), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
                     }
@@ -787,7 +797,7 @@ namespace Converters
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
                         pbResult.Image.Save(saveFileDialog1.FileName, ImageFormat.Jpeg);
-                        System.Diagnostics.Process.Start(System.Diagnostics.Process.GetCurrentProcess().StartInfo.FileName, "\"" + saveFileDialog1.FileName + "\"");
+                        WebLauncher.Open(saveFileDialog1.FileName);
                     }
                 }
             }
@@ -835,6 +845,7 @@ namespace Converters
                     backupGraphics.Clear(bgColorDialog.Color);
                     backupGraphics.DrawImage(ProcessedImage, 0, 0, WorkingImage.Width, WorkingImage.Height);
                     BackupImage = new Bitmap(WorkingImage);
+                    SetText();
 
                     pbResult.Image = WorkingImage;
 

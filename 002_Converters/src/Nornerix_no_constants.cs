@@ -87,11 +87,12 @@ namespace Converters
     {
         internal static void Open(string address)
         {
-            // The system opens the address with its own handler for it: on Windows through the
-            // shell, elsewhere (Mono on Linux) through the desktop's opener, xdg-open.
+            // The system opens the address, or a saved file, with its own handler for it: on
+            // Windows through the shell, elsewhere (Mono on Linux) through the desktop's opener,
+            // xdg-open, given it as one quoted argument.
             if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
             {
-                System.Diagnostics.Process.Start("xdg-open", address);
+                System.Diagnostics.Process.Start("xdg-open", "\"" + address + "\"");
             }
             else
             {
