@@ -110,7 +110,8 @@ namespace ImageAdjuster
                     end_y = e.Y - start_y;
 
                     // CreateGraphics drawing is not kept, so the next repaint wipes it.
-                    imgbox.CreateGraphics().DrawRectangle(selectionPen, start_x, start_y, end_x, end_y);
+                    using Graphics selectionGraphics = imgbox.CreateGraphics();
+                    selectionGraphics.DrawRectangle(selectionPen, start_x, start_y, end_x, end_y);
                 }
             }
             catch (Exception)
@@ -146,7 +147,8 @@ namespace ImageAdjuster
             if (end_x < 0) { start_x += end_x; end_x = -end_x; }
             if (end_y < 0) { start_y += end_y; end_y = -end_y; }
             // Redraws the final rectangle, since the last MouseMove's drawing may already be gone.
-            imgbox.CreateGraphics().DrawRectangle(selectionPen, start_x, start_y, end_x, end_y);
+            using Graphics selectionGraphics = imgbox.CreateGraphics();
+            selectionGraphics.DrawRectangle(selectionPen, start_x, start_y, end_x, end_y);
         }
 
         
@@ -188,7 +190,7 @@ namespace ImageAdjuster
                 modified_image_end_x = end_x * imgbox.Image.Width / imgbox.Width;
                 modified_image_end_y = end_y * imgbox.Image.Height / imgbox.Height;
 
-                Graphics anImage = Graphics.FromImage(img);
+                using Graphics anImage = Graphics.FromImage(img);
                 // Paints straight into img, so the blanked area stays in later crops and in the
                 // returned image.
                 anImage.FillRectangle(Brushes.White, modified_image_start_x, modified_image_start_y, modified_image_end_x, modified_image_end_y);
@@ -228,7 +230,7 @@ namespace ImageAdjuster
         {
             if (pcbside == 4 || istrue)
             {
-                ImageAdjustForm sa = new ImageAdjustForm(pcbside);
+                using ImageAdjustForm sa = new ImageAdjustForm(pcbside);
                 DialogResult dr = sa.ShowDialog();
 
                 if (pcbside == 4)

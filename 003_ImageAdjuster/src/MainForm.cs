@@ -167,7 +167,7 @@ namespace ImageAdjuster
 			    // case.
 			    if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(733)))
                 {
-			        iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
+			        using iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
 			int numberOfPages = 1;
 			// Only a multi-page PDF asks which page to use; otherwise page 1 is rendered.
 			if(reader.NumberOfPages > 1)
@@ -186,7 +186,7 @@ namespace ImageAdjuster
                 }
                 // Slot 1 pairs with reading leftImage back once the dialog closes; button1_Click
                 // passes 2 and reads rightImage.
-                var cropForm = new CropForm(imageFull,1,comboBoxLayout.SelectedIndex);
+                using var cropForm = new CropForm(imageFull,1,comboBoxLayout.SelectedIndex);
                 DialogResult result = cropForm.ShowDialog(this);
                 // The static image fields are read back only after the modal crop dialog has
                 // closed.
@@ -207,7 +207,7 @@ namespace ImageAdjuster
 			{
 			        Bitmap image;
 			            image = (ImageResources.A4bg);
-			    Graphics imageGraphics = Graphics.FromImage(image); 
+			    using Graphics imageGraphics = Graphics.FromImage(image); 
 			    if(comboBoxLayout.SelectedIndex == 0)
 			    {
 			       
@@ -257,7 +257,7 @@ namespace ImageAdjuster
 		{
 			try
 			{
-				Form dialog = new Form(){Width = 500, Height = 150, FormBorderStyle = FormBorderStyle.FixedDialog, Text = caption, StartPosition = FormStartPosition.CenterScreen};
+				using Form dialog = new Form(){Width = 500, Height = 150, FormBorderStyle = FormBorderStyle.FixedDialog, Text = caption, StartPosition = FormStartPosition.CenterScreen};
                 Label textLabel = new Label(){Left = 50, Top=20, Width = 300, Text = text};
 				ComboBox pageBox = new ComboBox(){Left = 50, Top = 50, Width=200};
 				for(int f = 1; f <= pageCount; f++)
@@ -316,12 +316,13 @@ namespace ImageAdjuster
 		        // the top of the page.
 		        if(UserSession.LicenseMode != 1)
 		        {
-		            e1.Graphics.DrawString(Strings.Get(798), new Font(Strings.Get(827),16f), new SolidBrush(Color.Red), 400f, 30f);
-					e1.Graphics.DrawString(Strings.Get(447), new Font(Strings.Get(827),16f), new SolidBrush(Color.Red), 480f,70f);
-					e1.Graphics.DrawString(Strings.Get(798), new Font(Strings.Get(827),16f), new SolidBrush(Color.Red),530f, 120f);
-					e1.Graphics.DrawString(Strings.Get(447), new Font(Strings.Get(827),16f), new SolidBrush(Color.Red), 100f,30f);
-					e1.Graphics.DrawString(Strings.Get(447), new Font(Strings.Get(827),16f), new SolidBrush(Color.Red), 180f,70f);
-					e1.Graphics.DrawString(Strings.Get(798), new Font(Strings.Get(827),16f), new SolidBrush(Color.Red), 220f,120f);
+		            using Font watermarkFont = new Font(Strings.Get(827),16f);
+		            e1.Graphics.DrawString(Strings.Get(798), watermarkFont, Brushes.Red, 400f, 30f);
+					e1.Graphics.DrawString(Strings.Get(447), watermarkFont, Brushes.Red, 480f,70f);
+					e1.Graphics.DrawString(Strings.Get(798), watermarkFont, Brushes.Red,530f, 120f);
+					e1.Graphics.DrawString(Strings.Get(447), watermarkFont, Brushes.Red, 100f,30f);
+					e1.Graphics.DrawString(Strings.Get(447), watermarkFont, Brushes.Red, 180f,70f);
+					e1.Graphics.DrawString(Strings.Get(798), watermarkFont, Brushes.Red, 220f,120f);
 		        }
 			}
 			catch(Exception ex)
@@ -342,7 +343,7 @@ namespace ImageAdjuster
                 Image imageFull;
 			    if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(733)))
                 {
-			        iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
+			        using iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
 			int numberOfPages = 1;
 			if(reader.NumberOfPages > 1)
 			{
@@ -355,7 +356,7 @@ namespace ImageAdjuster
                 {
                     imageFull = Image.FromFile(openFileDialog.FileName);
                 }
-                var cropForm = new CropForm(imageFull,2,comboBoxLayout.SelectedIndex);
+                using var cropForm = new CropForm(imageFull,2,comboBoxLayout.SelectedIndex);
                 DialogResult result = cropForm.ShowDialog(this);
                 PictureBoxLeftOutput.Image = rightImage;
 				PictureBoxLeftOutput.Refresh();
@@ -377,7 +378,7 @@ namespace ImageAdjuster
                 Image imageFull;
 			    if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(733)))
                 {
-			        iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
+			        using iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
 			int numberOfPages = 1;
 			if(reader.NumberOfPages > 1)
 			{
@@ -390,7 +391,7 @@ namespace ImageAdjuster
                 {
                     imageFull = Image.FromFile(openFileDialog.FileName);
                 }
-                var cropForm = new CropForm(imageFull,1,comboBoxLayout.SelectedIndex);
+                using var cropForm = new CropForm(imageFull,1,comboBoxLayout.SelectedIndex);
                 DialogResult result = cropForm.ShowDialog(this);
 							ComposeOutput();
 							imageFull.Dispose();
@@ -406,6 +407,7 @@ namespace ImageAdjuster
         {
             if (disposing)
             {
+                TrayIcon.Dispose();
                 if (components != null)
                 {
                     components.Dispose();
