@@ -12,7 +12,7 @@ using Xunit;
 
 namespace PhotoTools.Tests
 {
-    /// <summary>Window A: the passport-photo sheet maker, MainForm2.</summary>
+    /// <summary>The passport-photo sheet maker, MainForm2.</summary>
     public class PassportSheetTests
     {
         static readonly Color Blue = Color.FromArgb(0, 0, 255);
@@ -38,7 +38,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A1_StartOpensTheWindowWithItsTrayIconAndVideoLink()
+        public void StartOpensTheWindowWithItsTrayIconAndVideoLink()
         {
             Ui.Run(() =>
             {
@@ -51,7 +51,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A1_ChannelYesHidesTheVideoLinkAndContactLabel()
+        public void ChannelYesHidesTheVideoLinkAndContactLabel()
         {
             Ui.Run(() =>
             {
@@ -67,7 +67,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A2_ChoosePhotoLoadsAnImage()
+        public void ChoosePhotoLoadsAnImage()
         {
             Ui.Run(() =>
             {
@@ -78,7 +78,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A2_ChoosePhotoRendersPageOneOfAPdfAt300Dpi()
+        public void ChoosePhotoRendersPageOneOfAPdfAt300Dpi()
         {
             Ui.Run(() =>
             {
@@ -89,7 +89,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A3_CropTakesTheSelectionAt35By45CmAnd200Dpi()
+        public void CropTakesTheSelectionAt35By45CmAnd200Dpi()
         {
             Ui.Run(() =>
             {
@@ -106,7 +106,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A3_ADragUpAndLeftCropsTheSelection()
+        public void ADragUpAndLeftCropsTheSelection()
         {
             Ui.Run(() =>
             {
@@ -120,7 +120,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A4_NoCropResizesTheWholePicture()
+        public void NoCropResizesTheWholePicture()
         {
             Ui.Run(() =>
             {
@@ -134,7 +134,7 @@ namespace PhotoTools.Tests
         [InlineData("Remark", "", 10)]
         [InlineData("", "12345", 10)]
         [InlineData("Remark", "12345", 5)]
-        public void A5_CaptionsFillTheBottomTenthOrFifthAndAreRebuiltOnEveryChange(string remark, string number, int part)
+        public void CaptionsFillTheBottomTenthOrFifthAndAreRebuiltOnEveryChange(string remark, string number, int part)
         {
             Ui.Run(() =>
             {
@@ -152,7 +152,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A5_FontButtonsRedrawTheCaptionsInTheChosenFont()
+        public void FontButtonsRedrawTheCaptionsInTheChosenFont()
         {
             Ui.Run(() =>
             {
@@ -201,7 +201,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A6_A7_GenerateCutsOutTheBackgroundAndTheColourButtonRecoloursIt()
+        public void GenerateCutsOutTheBackgroundAndTheColourButtonRecoloursIt()
         {
             Ui.Run(() => WithService(FreePort(), true, () =>
             {
@@ -227,7 +227,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A6_GenerateWithoutTheServiceEndsInTheErrorBalloon()
+        public void GenerateWithoutTheServiceEndsInTheErrorBalloon()
         {
             Ui.Run(() => WithService(FreePort(), false, () =>
             {
@@ -242,7 +242,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A6_GenerateNeedsACropFirst()
+        public void GenerateNeedsACropFirst()
         {
             Ui.Run(() =>
             {
@@ -253,7 +253,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A7_BackgroundColourButtonTakesTheChosenColour()
+        public void BackgroundColourButtonTakesTheChosenColour()
         {
             Ui.Run(() =>
             {
@@ -266,7 +266,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A8_BorderColourFramesTheCopiesUnlessWhite()
+        public void BorderColourFramesTheCopiesUnlessWhite()
         {
             Ui.Run(() =>
             {
@@ -285,7 +285,7 @@ namespace PhotoTools.Tests
         [InlineData(1, 4, 0)]
         [InlineData(2, 2, 4)]
         [InlineData(3, 6, 4)]
-        public void A9_LayoutSettingsPlaceTheirCopiesAndTheDemoWatermark(int layout, int large, int small)
+        public void LayoutSettingsPlaceTheirCopiesAndTheDemoWatermark(int layout, int large, int small)
         {
             Ui.Run(() =>
             {
@@ -301,7 +301,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A10_EditPhotoKeepsTheAdjustedPhotoAndCancelKeepsTheOld()
+        public void EditPhotoKeepsTheAdjustedPhotoAndCancelKeepsTheOld()
         {
             Ui.Run(() =>
             {
@@ -322,7 +322,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A11_RotateTurnsTheSourcePicture()
+        public void RotateTurnsTheSourcePicture()
         {
             Ui.Run(() =>
             {
@@ -334,7 +334,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A12_SaveWritesThePhotoAndTheSheetAsJpeg()
+        public void SaveWritesThePhotoAndTheSheetAsJpeg()
         {
             Ui.Run(() =>
             {
@@ -355,7 +355,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A13_PrintPutsTheSheetAt4By6InchesInTheCorner()
+        public void PrintPutsTheSheetAt4By6InchesInTheCorner()
         {
             Ui.Run(() =>
             {
@@ -371,7 +371,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void A14_VideoLinkOpensTheChannelAddress()
+        public void VideoLinkOpensTheChannelAddress()
         {
             Ui.Run(() =>
             {

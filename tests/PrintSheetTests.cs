@@ -7,7 +7,7 @@ using Xunit;
 
 namespace PhotoTools.Tests
 {
-    /// <summary>Window C: the two-layer print sheet, ImageAdjuster.MainForm, and its CropForm.</summary>
+    /// <summary>The two-layer print sheet, ImageAdjuster.MainForm, and its CropForm.</summary>
     public class PrintSheetTests
     {
         static readonly Color Blue = Color.FromArgb(0, 0, 255);
@@ -41,7 +41,7 @@ namespace PhotoTools.Tests
         static Color Centre(Image sheet, Rectangle slot) => ((Bitmap)sheet).GetPixel(slot.X + slot.Width / 2, slot.Y + slot.Height / 2);
 
         [Fact]
-        public void C1_StartShowsLayoutZeroWithBlankSlotsAndTheTutorialLink()
+        public void StartShowsLayoutZeroWithBlankSlotsAndTheTutorialLink()
         {
             Ui.Run(() =>
             {
@@ -55,7 +55,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C1_MarkerFileInTheProgramFolderHidesTheTutorialLink()
+        public void MarkerFileInTheProgramFolderHidesTheTutorialLink()
         {
             Ui.Run(() =>
             {
@@ -72,7 +72,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C2_LayoutChangeResetsTheSlotsAndTurnsOrSwapsTheSlotBoxes()
+        public void LayoutChangeResetsTheSlotsAndTurnsOrSwapsTheSlotBoxes()
         {
             Ui.Run(() =>
             {
@@ -97,7 +97,7 @@ namespace PhotoTools.Tests
         [InlineData(1, 150, 100, 661, 1028, 950, 100, 661, 1028)]
         [InlineData(2, 30, 50, W - 50, H / 2 - 60, 30, H / 2 + 30, W - 50, H / 2 - 50)]
         [InlineData(3, 30, 50, W / 2 - 40, H - 80, W / 2 + 25, 50, W / 2 - 40, H - 80)]
-        public void C3_C4_FrontAndBackLayersGoIntoTheirSlotsOfTheSheet(int layout, int lx, int ly, int lw, int lh, int rx, int ry, int rw, int rh)
+        public void FrontAndBackLayersGoIntoTheirSlotsOfTheSheet(int layout, int lx, int ly, int lw, int lh, int rx, int ry, int rw, int rh)
         {
             Ui.Run(() =>
             {
@@ -116,7 +116,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C5_SinglePictureFillsTheWholeSheet()
+        public void SinglePictureFillsTheWholeSheet()
         {
             Ui.Run(() =>
             {
@@ -130,7 +130,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C6_CropFormRefusesToHandBackOrAdjustBeforeACrop()
+        public void CropFormRefusesToHandBackOrAdjustBeforeACrop()
         {
             Ui.Run(() =>
             {
@@ -146,7 +146,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C6_CropFormCropsAdjustsAndHandsTheBackLayerBack()
+        public void CropFormCropsAdjustsAndHandsTheBackLayerBack()
         {
             Ui.Run(() =>
             {
@@ -173,7 +173,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C6_CropFormRotatesAndBlanksTheSelectionWhite()
+        public void CropFormRotatesAndBlanksTheSelectionWhite()
         {
             Ui.Run(() =>
             {
@@ -200,7 +200,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C7_ChoosePageAnswersTheChosenPageOrPageOne()
+        public void ChoosePageAnswersTheChosenPageOrPageOne()
         {
             Ui.Run(() =>
             {
@@ -217,7 +217,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C8_PrintFillsThePageWithTheSheetAndTheDemoWatermark()
+        public void PrintFillsThePageWithTheSheetAndTheDemoWatermark()
         {
             Ui.Run(() =>
             {
@@ -236,7 +236,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void C9_TutorialLinkOpensItsAddress()
+        public void TutorialLinkOpensItsAddress()
         {
             Ui.Run(() =>
             {

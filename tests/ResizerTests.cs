@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PhotoTools.Tests
 {
-    /// <summary>Window B: the photo and signature resizer, App.Interop.MainForm.</summary>
+    /// <summary>The photo and signature resizer, App.Interop.MainForm.</summary>
     public class ResizerTests
     {
         static readonly Color Blue = Color.FromArgb(0, 0, 255);
@@ -37,7 +37,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B1_StartSelectsTypeZeroWithItsPhotoBoxAndMillimetres()
+        public void StartSelectsTypeZeroWithItsPhotoBoxAndMillimetres()
         {
             Ui.Run(() =>
             {
@@ -52,7 +52,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B2_OpenShowsThePicture()
+        public void OpenShowsThePicture()
         {
             Ui.Run(() =>
             {
@@ -63,7 +63,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B3_CropResizesMillimetresAtTheGivenDpiAndAddsTheDemoWatermark()
+        public void CropResizesMillimetresAtTheGivenDpiAndAddsTheDemoWatermark()
         {
             Ui.Run(() =>
             {
@@ -78,7 +78,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B3_ADragUpAndLeftCropsTheSelection()
+        public void ADragUpAndLeftCropsTheSelection()
         {
             Ui.Run(() =>
             {
@@ -98,7 +98,7 @@ namespace PhotoTools.Tests
         [InlineData("200.7", "300", "100", 2, 200, 300)]
         [InlineData("2.54", "2.54", "0", 1, 150, 150)]
         [InlineData("0", "0", "300", 0, 600, 800)]
-        public void B3_UnitsAndDpiSetTheSize(string width, string height, string dpi, int unit, int pixelWidth, int pixelHeight)
+        public void UnitsAndDpiSetTheSize(string width, string height, string dpi, int unit, int pixelWidth, int pixelHeight)
         {
             Ui.Run(() =>
             {
@@ -113,7 +113,7 @@ namespace PhotoTools.Tests
         [InlineData("0", "45", 0, 279)]
         [InlineData("50", "45", 0, 279)]
         [InlineData("20", "45", 1, 279)]
-        public void B3_NumbersSizesAndTypeAreChecked(string width, string height, int type, int message)
+        public void NumbersSizesAndTypeAreChecked(string width, string height, int type, int message)
         {
             Ui.Run(() =>
             {
@@ -130,7 +130,7 @@ namespace PhotoTools.Tests
         [InlineData("", "Line two", 0, 10)]
         [InlineData("Line one", "Line two", 0, 5)]
         [InlineData("Line one", "Line two", 1, 0)]
-        public void B3_CaptionsFillTheBottomOfTypeZeroOnly(string first, string second, int type, int part)
+        public void CaptionsFillTheBottomOfTypeZeroOnly(string first, string second, int type, int part)
         {
             Ui.Run(() =>
             {
@@ -148,7 +148,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B4_TypeSwitchShowsTheSignatureBoxAndClearsTheCrop()
+        public void TypeSwitchShowsTheSignatureBoxAndClearsTheCrop()
         {
             Ui.Run(() =>
             {
@@ -162,7 +162,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B5_UnitBoxesFollowEachOther()
+        public void UnitBoxesFollowEachOther()
         {
             Ui.Run(() =>
             {
@@ -175,7 +175,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B6_FontButtonsSetTheCaptionFonts()
+        public void FontButtonsSetTheCaptionFonts()
         {
             Ui.Run(() =>
             {
@@ -196,7 +196,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B7_RotateTurnsTheSourcePicture()
+        public void RotateTurnsTheSourcePicture()
         {
             Ui.Run(() =>
             {
@@ -208,7 +208,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B8_PreviewAndPreviewBoxesOpenTheAdjustDialog()
+        public void PreviewAndPreviewBoxesOpenTheAdjustDialog()
         {
             Ui.Run(() =>
             {
@@ -237,7 +237,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B9_SaveNeedsACropAndAWholeMaxSizeBeforeItsDialog()
+        public void SaveNeedsACropAndAWholeMaxSizeBeforeItsDialog()
         {
             Ui.Run(() =>
             {
@@ -258,7 +258,7 @@ namespace PhotoTools.Tests
         }
 
         [Fact]
-        public void B10_HelpLinkOpensTheHelpAddress()
+        public void HelpLinkOpensTheHelpAddress()
         {
             Ui.Run(() =>
             {
