@@ -288,7 +288,7 @@ namespace Converters
 
                     pbImage.Image = SourceImage;
                     previousImage?.Dispose();
-                    pbResult.Image = ImageHolder.CachedImage;
+                    pbResult.Image = null;
 
                     // A newly loaded picture invalidates the previous photo. Caption, layout and
                     // save actions stay idle until Crop or No Crop is pressed again.
@@ -672,7 +672,7 @@ namespace Converters
                 pbResult.Image = WorkingImage;
                 // Replacing ProcessedImage here stops a later Generate from reusing the cut-out of
                 // the previous crop.
-                ProcessedImage = ImageHolder.CachedImage;
+                ProcessedImage = null;
                 // Set only after every step above succeeds. The catch below clears it again.
                 isInitialImageSet = true;
 
@@ -707,7 +707,7 @@ namespace Converters
 
                 SetText();
                 pbResult.Image = WorkingImage;
-                ProcessedImage = ImageHolder.CachedImage;
+                ProcessedImage = null;
                 isInitialImageSet = true;
 
                 UpdateListView();

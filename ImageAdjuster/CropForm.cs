@@ -63,7 +63,7 @@ namespace ImageAdjuster
             imgbox.MouseDown += new MouseEventHandler(imgbox_MouseDown);
             imgbox.MouseMove += new MouseEventHandler(imgbox_MouseMove);
 
-            MainForm.tracker.TrackPageViewAsync(Converters.StringConcat.Concat(Strings.Get(472), AppInfo.ApplicationVersion), Converters.StringConcat.Concat(AppInfo.ApplicationVersion, Strings.Get(503)), Strings.Get(534), MainForm.analyticsClient);
+            MainForm.tracker.TrackPageViewAsync(Strings.Get(472) + AppInfo.ApplicationVersion, AppInfo.ApplicationVersion + Strings.Get(503), Strings.Get(534), MainForm.analyticsClient);
 
             if (Orientation == 1)
             {
@@ -260,7 +260,7 @@ namespace ImageAdjuster
                 modified_image_end_x = end_x * imgbox.Image.Width / imgbox.Width;
                 modified_image_end_y = end_y * imgbox.Image.Height / imgbox.Height;
 
-                Bitmap imgpixel = App.Interop.BitmapConverter.AsBitmap(img);               
+                Bitmap imgpixel = (Bitmap)img;               
                 // Clone throws if the rectangle reaches outside the bitmap or has no area. The
                 // catch then clears istrue.
                 croppedImage = imgpixel.Clone(new Rectangle(modified_image_start_x, modified_image_start_y, modified_image_end_x, modified_image_end_y), imgpixel.PixelFormat);
@@ -297,7 +297,7 @@ namespace ImageAdjuster
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(Type.GetTypeFromHandle(FormResources.GetTypeHandle()));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CropForm));
             this.Crop = new System.Windows.Forms.Button();
             this.btnedit = new System.Windows.Forms.Button();
             this.modified_image = new System.Windows.Forms.PictureBox();
@@ -425,7 +425,7 @@ namespace ImageAdjuster
             this.Controls.Add(this.Crop);
             this.Controls.Add(this.modified_image);
             this.Controls.Add(this.imgbox);
-            this.Icon = Converters.IconCast.ToIcon(resources.GetObject(Strings.Get(409)));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject(Strings.Get(409))));
             this.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.MaximizeBox = false;
             this.Name = Strings.Get(430);

@@ -67,7 +67,7 @@ namespace ImageAdjuster
 			
 			// The tutorial link and its label are hidden when this file exists in the install
 			// folder.
-			if(FileChecks.Exists(PathNames.InstallFolder, Strings.Get(1682)))
+			if(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Strings.Get(1682))))
 			{
 				yt.Visible = false;yt1.Visible = false;
 			}
@@ -75,7 +75,7 @@ namespace ImageAdjuster
 			// Moving the selection off -1 raises SelectedIndexChanged, which sets the initial
 			// previews and button visibility for layout 0.
 			comboBoxLayout.SelectedIndex=0;
-            tracker.TrackPageViewAsync(Converters.StringConcat.Concat(Strings.Get(1689), AppInfo.ApplicationVersion), Converters.StringConcat.Concat(AppInfo.ApplicationVersion, Strings.Get(1742)), Strings.Get(534), analyticsClient);
+            tracker.TrackPageViewAsync(Strings.Get(1689) + AppInfo.ApplicationVersion, AppInfo.ApplicationVersion + Strings.Get(1742), Strings.Get(534), analyticsClient);
         }
 		private void comboBoxLayout_SelectedIndexChanged(object sender,EventArgs e)
 		{
@@ -418,7 +418,7 @@ namespace ImageAdjuster
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(Type.GetTypeFromHandle(ResourceHost.GetTypeHandle()));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
             pictureBoxOutput = new PictureBox();
             pictureBoxLeft = new PictureBox();
             PictureBoxLeftOutput = new PictureBox();
@@ -593,7 +593,7 @@ namespace ImageAdjuster
             this.Controls.Add(pictureBoxLeft);
             this.Controls.Add(PictureBoxLeftOutput);
             this.Controls.Add(pictureBoxOutput);
-            this.Icon = Converters.IconCast.ToIcon(resources.GetObject(Strings.Get(409)));
+            this.Icon = (Icon)resources.GetObject(Strings.Get(409));
             this.Name = Strings.Get(1655);
             this.Text = Strings.Get(447);
             ((ISupportInitialize)pictureBoxOutput).EndInit();

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -59,7 +60,7 @@ namespace PhotoTools.Tests
         {
             Ui.Run(() =>
             {
-                var marker = Path.Combine(PathNames.InstallFolder, Strings.Get(1682));
+                var marker = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Strings.Get(1682));
                 File.WriteAllText(marker, "");
                 try
                 {

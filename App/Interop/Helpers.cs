@@ -65,23 +65,6 @@ namespace App.Interop {
     }
 }
 namespace App.Interop {
-    internal sealed class BitmapConverter {
-        internal static System.Drawing.Bitmap AsBitmap(System.Drawing.Image image)
-        {
-            // An image that is not a Bitmap throws InvalidCastException; null comes back as null.
-            return (System.Drawing.Bitmap)image;
-        }
-    }
-}
-namespace App.Interop {
-    internal sealed class ArrayUtil {
-        internal static int GetLength(System.Drawing.Imaging.ImageCodecInfo[] codecs)
-        {
-            return codecs.Length;
-        }
-    }
-}
-namespace App.Interop {
     internal sealed class HelpTopics {
         internal const string CropTool = "https://example.photomaker/help/crop-tool";
     }

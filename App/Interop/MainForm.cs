@@ -100,15 +100,13 @@ namespace App.Interop {
             sourcePictureBox.MouseMove += SourcePictureBox_MouseMove;
             // When Constants.PICK_VALUE_FROM_CSV_ONLY equals Strings.Get(1518), the help link is
             // hidden.
-            if (StringComparison.AreEqual(Constants.PICK_VALUE_FROM_CSV_ONLY,
-                Strings.Get(1518))) {
+            if (Constants.PICK_VALUE_FROM_CSV_ONLY == Strings.Get(1518)) {
                 helpPictureBox.Visible = false;
                 helpLabel.Visible = false;
             }
             analyticsTracker.TrackPageViewAsync(
-                StringConcat.Concat(Strings.Get(1525),
-                    AppInfo.ApplicationVersion),
-                StringConcat.Concat(AppInfo.ApplicationVersion, Strings.Get(1576)),
+                Strings.Get(1525) + AppInfo.ApplicationVersion,
+                AppInfo.ApplicationVersion + Strings.Get(1576),
                 Strings.Get(1595),
                 analyticsClient);
         }
@@ -212,8 +210,7 @@ namespace App.Interop {
                     // After saving, this starts Strings.Get(41) with Strings.Get(66) followed by
                     // the saved path.
                     var process = Process.Start(Strings.Get(41),
-                        StringConcat.Concat(Strings.Get(66),
-                            saveFileDialog.FileName));
+                        Strings.Get(66) + saveFileDialog.FileName);
                 }
             } else {
                 TrayIcon.ShowBalloonTip(15000, "", Strings.Get(140), ToolTipIcon.Info);
@@ -225,9 +222,8 @@ namespace App.Interop {
         /// </summary>
         private static ImageCodecInfo GetEncoderInfo(string mimeType) {
             var encoders = ImageCodecInfo.GetImageEncoders();
-            for (var i = 0; i < ArrayUtil.GetLength(encoders); i++) {
-                if (StringComparison.AreEqual(encoders[i].MimeType,
-                    mimeType)) {
+            for (var i = 0; i < encoders.Length; i++) {
+                if (encoders[i].MimeType == mimeType) {
                     return encoders[i];
                 }
             }
@@ -243,8 +239,8 @@ namespace App.Interop {
                     photoPictureBox.Visible = false;
                     signaturePictureBox.Visible = true;
                 }
-                photoPictureBox.Image = ImageHolder.Picture;
-                signaturePictureBox.Image = ImageHolder.Picture;
+                photoPictureBox.Image = null;
+                signaturePictureBox.Image = null;
                 isCropped = false;
             } catch (Exception ex) {
                 TrayIcon.ShowBalloonTip(15000, "", ex.Message,
@@ -271,8 +267,8 @@ namespace App.Interop {
                     previousImage?.Dispose();
                     // A new source resets both previews and clears isCropped, so the old result
                     // cannot be saved against the new image.
-                    photoPictureBox.Image = ImageHolder.Picture;
-                    signaturePictureBox.Image = ImageHolder.Picture;
+                    photoPictureBox.Image = null;
+                    signaturePictureBox.Image = null;
                     isCropped = false;
                 }
             } catch (Exception ex) {
@@ -403,7 +399,7 @@ namespace App.Interop {
                                 cropY = startY * sourcePictureBox.Image.Height / sourcePictureBox.Height;
                                 cropWidth = selectionWidth * sourcePictureBox.Image.Width / sourcePictureBox.Width;
                                 cropHeight = selectionHeight * sourcePictureBox.Image.Height / sourcePictureBox.Height;
-                                var sourceBitmap = BitmapConverter.AsBitmap(OriginalImage);
+                                var sourceBitmap = (Bitmap) OriginalImage;
                                 ResultImage = sourceBitmap.Clone(
                                     new Rectangle(cropX, cropY, cropWidth,
                                         cropHeight), sourceBitmap.PixelFormat);
