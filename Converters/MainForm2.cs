@@ -142,24 +142,15 @@ namespace Converters
         }
 
         /// <summary>
-        /// Both arguments are scaled by 0.39370078 inches per centimetre and then by the dots per
-        /// inch, so both are read as centimetres whatever their names. With 3.5, 4.5 and 200 dpi
-        /// this gives 3.5 × 0.3937 × 200 = 275.6 and 4.5 × 0.3937 × 200 = 354.3, truncated to a 275
-        /// × 354 pixel photo.
+        /// Both sizes are in centimetres, scaled by 0.39370078 inches per centimetre and then by the
+        /// dots per inch. With 3.5, 4.5 and 200 dpi this gives 3.5 × 0.3937 × 200 = 275.6 and 4.5 ×
+        /// 0.3937 × 200 = 354.3, truncated to a 275 × 354 pixel photo.
         /// </summary>
-        public static Size MeasureToPixels(double inches, double cm, float photowidth, float photoheight)
+        public static Size MeasureToPixels(double width, double height, float horizontalDpi, float verticalDpi)
         {
-
-            float width = (float)inches;
-            float height = (float)cm;
-            float newwidth;
-            float newheight;
-
-            newwidth = width * ((float)0.39370078 * photowidth);
-            newheight = height * ((float)0.39370078 * photoheight);
-
-            Size size = new Size((int)newwidth, (int)newheight);
-            return size;
+            float newwidth = (float)width * (0.39370078f * horizontalDpi);
+            float newheight = (float)height * (0.39370078f * verticalDpi);
+            return new Size((int)newwidth, (int)newheight);
         }
 
         // Remove the background of the photo through the online service
@@ -313,7 +304,7 @@ namespace Converters
                 else
                 {
                     using MainForm dlg = new MainForm();
-                    DialogResult i = dlg.ShowDialog();
+                    dlg.ShowDialog();
                     pbResult.Image = WorkingImage;
                     pbResult.Refresh();
                 }
@@ -326,7 +317,7 @@ namespace Converters
 
         private void btnTopFont_Click(object sender, EventArgs e)
         {
-            DialogResult result = FontDialog.ShowDialog();
+            FontDialog.ShowDialog();
             if (isInitialImageSet)
             {
                 SetText();
@@ -352,7 +343,7 @@ namespace Converters
                 else
                 {
                     using MainForm dlg = new MainForm();
-                    var i = dlg.ShowDialog();
+                    dlg.ShowDialog();
                     // The edited picture becomes the new caption-free base. It goes to
                     // ThumbnailImage when there is no background result and to BackupImage when
                     // there is, matching where the caption handlers rebuild from.
@@ -395,7 +386,7 @@ namespace Converters
 
         private void btnBottomFont_Click(object sender, EventArgs e)
         {
-            DialogResult result = FontDialog1.ShowDialog();
+            FontDialog1.ShowDialog();
             if (isInitialImageSet)
             {
                 SetText();
@@ -603,7 +594,7 @@ namespace Converters
         private void btnColor_Click(object sender, EventArgs e)
         {
 
-            DialogResult i = fome.ShowDialog();
+            fome.ShowDialog();
             button2.BackColor = fome.Color;
 
             // The sheet is redrawn at once so the new border colour shows in the preview.
@@ -835,7 +826,7 @@ namespace Converters
         {
             try
             {
-                DialogResult i = bgColorDialog.ShowDialog();
+                bgColorDialog.ShowDialog();
                 btnSetBackground.BackColor = bgColorDialog.Color;
                 // Without a background result there is no cut-out to recolour, so only the button
                 // colour changes.

@@ -231,7 +231,7 @@ namespace ImageAdjuster
             if (pcbside == 4 || istrue)
             {
                 using ImageAdjustForm sa = new ImageAdjustForm(pcbside);
-                DialogResult dr = sa.ShowDialog();
+                sa.ShowDialog();
 
                 if (pcbside == 4)
                 {

@@ -84,9 +84,9 @@ namespace ImageAdjuster
 				
 			// Changing layout resets every slot to the blank sheet, so images cropped for the
 			// previous layout never carry into the new one.
-			leftImage =(ImageResources.A4bg);
-			rightImage = (ImageResources.A4bg);
-			combinedImage = (ImageResources.A4bg);
+			leftImage = ImageResources.A4bg;
+			rightImage = ImageResources.A4bg;
+			combinedImage = ImageResources.A4bg;
 			
 			pictureBoxLeft.Image = ImageResources.A4bg;
 			PictureBoxLeftOutput.Image = ImageResources.A4bg;
@@ -187,7 +187,7 @@ namespace ImageAdjuster
                 // Slot 1 pairs with reading leftImage back once the dialog closes; button1_Click
                 // passes 2 and reads rightImage.
                 using var cropForm = new CropForm(imageFull,1,comboBoxLayout.SelectedIndex);
-                DialogResult result = cropForm.ShowDialog(this);
+                cropForm.ShowDialog(this);
                 // The static image fields are read back only after the modal crop dialog has
                 // closed.
                 pictureBoxLeft.Image = leftImage;
@@ -205,8 +205,7 @@ namespace ImageAdjuster
 		{
 			try
 			{
-			        Bitmap image;
-			            image = (ImageResources.A4bg);
+			        Bitmap image = ImageResources.A4bg;
 			    using Graphics imageGraphics = Graphics.FromImage(image); 
 			    if(comboBoxLayout.SelectedIndex == 0)
 			    {
@@ -357,7 +356,7 @@ namespace ImageAdjuster
                     imageFull = Image.FromFile(openFileDialog.FileName);
                 }
                 using var cropForm = new CropForm(imageFull,2,comboBoxLayout.SelectedIndex);
-                DialogResult result = cropForm.ShowDialog(this);
+                cropForm.ShowDialog(this);
                 PictureBoxLeftOutput.Image = rightImage;
 				PictureBoxLeftOutput.Refresh();
 				ComposeOutput();
@@ -392,7 +391,7 @@ namespace ImageAdjuster
                     imageFull = Image.FromFile(openFileDialog.FileName);
                 }
                 using var cropForm = new CropForm(imageFull,1,comboBoxLayout.SelectedIndex);
-                DialogResult result = cropForm.ShowDialog(this);
+                cropForm.ShowDialog(this);
 							ComposeOutput();
 							imageFull.Dispose();
             }

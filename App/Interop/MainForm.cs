@@ -170,11 +170,9 @@ namespace App.Interop {
         /// </summary>
         public static Size ToPixelSize(double width, double height, float horizontalDpi,
             float verticalDpi) {
-            var widthValue = (float) width;
-            var heightValue = (float) height;
-            var pixelWidth = widthValue * (1 / 2.54f * horizontalDpi);
-            heightValue *= 1 / 2.54f * verticalDpi;
-            return new Size((int) pixelWidth, (int) heightValue);
+            var pixelWidth = (float) width * (1 / 2.54f * horizontalDpi);
+            var pixelHeight = (float) height * (1 / 2.54f * verticalDpi);
+            return new Size((int) pixelWidth, (int) pixelHeight);
         }
 
         private void SaveButton_Click(object sender, EventArgs e) {
@@ -209,7 +207,7 @@ namespace App.Interop {
                         encoderParameters);
                     // After saving, this starts Strings.Get(41) with Strings.Get(66) followed by
                     // the saved path.
-                    var process = Process.Start(Strings.Get(41),
+                    Process.Start(Strings.Get(41),
                         Strings.Get(66) + saveFileDialog.FileName);
                 }
             } else {
@@ -285,7 +283,7 @@ namespace App.Interop {
                     // The dialog gets the current type index. ResultImage is read again after it
                     // closes.
                     using var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
-                    var result = dialog.ShowDialog();
+                    dialog.ShowDialog();
                     photoPictureBox.Image = ResultImage;
                     photoPictureBox.Refresh();
                 }
@@ -301,7 +299,7 @@ namespace App.Interop {
                     TrayIcon.ShowBalloonTip(15000, "", Strings.Get(204), ToolTipIcon.Warning);
                 } else {
                     using var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
-                    var result = dialog.ShowDialog();
+                    dialog.ShowDialog();
                     signaturePictureBox.Image = ResultImage;
                     signaturePictureBox.Refresh();
                 }
@@ -312,7 +310,7 @@ namespace App.Interop {
         }
 
         private void FirstLineFontButton_Click(object sender, EventArgs e) {
-            var result = firstLineFontDialog.ShowDialog();
+            firstLineFontDialog.ShowDialog();
         }
 
         /// <summary>
@@ -341,7 +339,7 @@ namespace App.Interop {
                     TrayIcon.ShowBalloonTip(15000, "", Strings.Get(204), ToolTipIcon.Warning);
                 } else {
                     using var dialog = new UnitPreviewDialog(typeComboBox.SelectedIndex);
-                    var result = dialog.ShowDialog();
+                    dialog.ShowDialog();
                     // Type 0 shows the result in the photo box, type 1 in the signature box.
                     if (typeComboBox.SelectedIndex == 0) {
                         photoPictureBox.Image = ResultImage;
@@ -370,7 +368,7 @@ namespace App.Interop {
         }
 
         private void SecondLineFontButton_Click(object sender, EventArgs e) {
-            var result = secondLineFontDialog.ShowDialog();
+            secondLineFontDialog.ShowDialog();
         }
 
         private void CropButton_Click(object sender, EventArgs e) {
