@@ -24,8 +24,8 @@ namespace Converters
 
         int x1;
         int y1;
-        int x2;
-        int y2;
+        int selectionWidth;
+        int selectionHeight;
         int cropX;
         int cropY;
         int cropWidth;
@@ -36,7 +36,7 @@ namespace Converters
         /// <summary>
         /// Dots per inch used for every output bitmap, and so the scale for pixel sizes.
         /// </summary>
-        int dyn = 200;
+        int dpi = 200;
         public MainForm2()
         {
             TrayIcon = new NotifyIcon();
@@ -100,13 +100,12 @@ namespace Converters
                     // erases the previous rectangle before the new one is drawn. Any later repaint
                     // also removes the last rectangle.
                     pbImage.Refresh();
-                    // x2 and y2 hold the width and height of the selection relative to the press
-                    // point, not a second corner. Dragging left or up makes them negative until the
-                    // mouse is released.
-                    x2 = e.X - x1;
-                    y2 = e.Y - y1;
+                    // The selection's width and height are measured from the press point, so dragging
+                    // left or up makes them negative until the mouse is released.
+                    selectionWidth = e.X - x1;
+                    selectionHeight = e.Y - y1;
                     using Graphics selectionGraphics = pbImage.CreateGraphics();
-                    selectionGraphics.DrawRectangle(SelectionPen, x1, y1, x2, y2);
+                    selectionGraphics.DrawRectangle(SelectionPen, x1, y1, selectionWidth, selectionHeight);
                 }
             }
             catch (Exception ex)
@@ -135,10 +134,10 @@ namespace Converters
             this.Cursor = Cursors.Default;
             // A drag left or up is turned round, so the selection starts at its top-left corner
             // with a positive size.
-            if (x2 < 0) { x1 += x2; x2 = -x2; }
-            if (y2 < 0) { y1 += y2; y2 = -y2; }
+            if (selectionWidth < 0) { x1 += selectionWidth; selectionWidth = -selectionWidth; }
+            if (selectionHeight < 0) { y1 += selectionHeight; selectionHeight = -selectionHeight; }
             using Graphics selectionGraphics = pbImage.CreateGraphics();
-            selectionGraphics.DrawRectangle(SelectionPen, x1, y1, x2, y2);
+            selectionGraphics.DrawRectangle(SelectionPen, x1, y1, selectionWidth, selectionHeight);
         }
 
         /// <summary>
@@ -154,7 +153,7 @@ namespace Converters
         }
 
         // Remove the background of the photo through the online service
-        void SettAllBackground(int trycount)
+        void RemoveBackground(int trycount)
         {
             try
             {
@@ -180,10 +179,10 @@ namespace Converters
                             ProcessedImage = System.Drawing.Image.FromStream(new MemoryStream(client.SendAsync(request).Result.Content.ReadAsByteArrayAsync().Result));
                             // The cut-out is resized to the same 275 × 354 pixels at 200 dpi as
                             // the cropped photo, so it can be laid over WorkingImage at full size.
-                            Size psize = MeasureToPixels(3.5, 4.5, dyn, dyn);
+                            Size psize = MeasureToPixels(3.5, 4.5, dpi, dpi);
 
                             Bitmap btmp = new Bitmap(ProcessedImage, psize);
-                            btmp.SetResolution(dyn, dyn);
+                            btmp.SetResolution(dpi, dpi);
                             ProcessedImage = btmp;
                             File.Delete("temp.jpg");
                             ProcessedImage.Save("temp.png", ImageFormat.Png);
@@ -200,7 +199,7 @@ namespace Converters
                 if ((ex.ToString().Contains("The remote name could not be resolved") || ex.ToString().Contains("No such host is known")) && trycount < 3)
                 {
                     System.Threading.Thread.Sleep(3000);
-                    SettAllBackground(trycount + 1);
+                    RemoveBackground(trycount + 1);
 
                 }
                 else
@@ -228,7 +227,7 @@ namespace Converters
             btnGetTwo.Enabled = false;
             try
             {
-                SettAllBackground(0);
+                RemoveBackground(0);
                 // A failed service call has shown its error and left ProcessedImage empty, so the
                 // photo is kept as it is.
                 if (ProcessedImage == null)
@@ -248,7 +247,7 @@ namespace Converters
                 BackupImage = new Bitmap(WorkingImage);
                 SetText();
                 pbResult.Image = WorkingImage;
-                UpdateListView();
+                UpdateSheet();
             }
             catch (System.Exception ex)
             {
@@ -321,7 +320,7 @@ namespace Converters
             if (isInitialImageSet)
             {
                 SetText();
-                UpdateListView();
+                UpdateSheet();
                 pbResult.Image = WorkingImage;
             }
         }
@@ -358,7 +357,7 @@ namespace Converters
                     pbResult.Image = WorkingImage;
                     pbResult.Refresh();
 
-                    UpdateListView();
+                    UpdateSheet();
                 }
             }
             catch (System.Exception ex)
@@ -390,17 +389,17 @@ namespace Converters
             if (isInitialImageSet)
             {
                 SetText();
-                UpdateListView();
+                UpdateSheet();
                 pbResult.Image = WorkingImage;
             }
         }
 
-        private void UpdateListView()
+        private void UpdateSheet()
         {
             if (isInitialImageSet)
             {
                 Bitmap bmp = new Bitmap(1200, 800);
-                bmp.SetResolution(dyn, dyn);
+                bmp.SetResolution(dpi, dpi);
                 Bitmap bk = new Bitmap(WorkingImage);
                 // The small copies are pre-rotated 270 degrees so that the final 90 degree turn of
                 // the whole sheet brings them back upright beside the tall copies.
@@ -598,7 +597,7 @@ namespace Converters
             button2.BackColor = fome.Color;
 
             // The sheet is redrawn at once so the new border colour shows in the preview.
-            UpdateListView();
+            UpdateSheet();
         }
 
         // FOR EDIT FIELD TEXT
@@ -612,7 +611,7 @@ namespace Converters
                 if (ProcessedImage != null)
                 {
                     Bitmap btmp = new Bitmap(BackupImage);
-                    btmp.SetResolution(dyn, dyn);
+                    btmp.SetResolution(dpi, dpi);
                     WorkingImage = btmp;
                 }
                 else
@@ -620,13 +619,13 @@ namespace Converters
                     Bitmap btmp = new Bitmap(ThumbnailImage);
                     // The resolution is set again on the new copy so later resizing and printing
                     // keep 200 dpi.
-                    btmp.SetResolution(dyn, dyn);
+                    btmp.SetResolution(dpi, dpi);
                     WorkingImage = btmp;
                 }
 
                 SetText();
                 pbResult.Image = WorkingImage;
-                UpdateListView();
+                UpdateSheet();
             }
         }
 
@@ -640,17 +639,17 @@ namespace Converters
                 // image in the 623 px box gives x1 = 100 → 200.
                 cropX = x1 * pbImage.Image.Width / pbImage.Width;
                 cropY = y1 * pbImage.Image.Height / pbImage.Height;
-                cropWidth = x2 * pbImage.Image.Width / pbImage.Width;
-                cropHeight = y2 * pbImage.Image.Height / pbImage.Height;
+                cropWidth = selectionWidth * pbImage.Image.Width / pbImage.Width;
+                cropHeight = selectionHeight * pbImage.Image.Height / pbImage.Height;
 
                 Bitmap source = (Bitmap)SourceImage;
                 WorkingImage = source.Clone(new Rectangle(cropX, cropY, cropWidth, cropHeight), source.PixelFormat);
                 WorkingImage.Save("temp.png", ImageFormat.Png);
 
-                Size psize = MeasureToPixels(3.5, 4.5, dyn, dyn);
+                Size psize = MeasureToPixels(3.5, 4.5, dpi, dpi);
 
                 Bitmap btmp = new Bitmap(WorkingImage, psize);
-                btmp.SetResolution(dyn, dyn);
+                btmp.SetResolution(dpi, dpi);
                 WorkingImage = btmp;
 
                 // ThumbnailImage keeps the resized crop without captions and is also the image
@@ -667,7 +666,7 @@ namespace Converters
                 // Set only after every step above succeeds. The catch below clears it again.
                 isInitialImageSet = true;
 
-                UpdateListView();
+                UpdateSheet();
             }
             catch (System.Exception ex)
             {
@@ -686,10 +685,10 @@ namespace Converters
                 WorkingImage = (Bitmap)SourceImage;
                 WorkingImage.Save("temp.png", ImageFormat.Png);
 
-                Size psize = MeasureToPixels(3.5, 4.5, dyn, dyn);
+                Size psize = MeasureToPixels(3.5, 4.5, dpi, dpi);
 
                 Bitmap btmp = new Bitmap(WorkingImage, psize);
-                btmp.SetResolution(dyn, dyn);
+                btmp.SetResolution(dpi, dpi);
                 WorkingImage = btmp;
 
                 ThumbnailImage = new Bitmap(WorkingImage);
@@ -701,7 +700,7 @@ namespace Converters
                 ProcessedImage = null;
                 isInitialImageSet = true;
 
-                UpdateListView();
+                UpdateSheet();
             }
             catch (System.Exception ex)
             {
@@ -805,19 +804,19 @@ namespace Converters
                 if (ProcessedImage != null)
                 {
                     Bitmap btmp = new Bitmap(BackupImage);
-                    btmp.SetResolution(dyn, dyn);
+                    btmp.SetResolution(dpi, dpi);
                     WorkingImage = btmp;
                 }
                 else
                 {
                     Bitmap btmp = new Bitmap(ThumbnailImage);
-                    btmp.SetResolution(dyn, dyn);
+                    btmp.SetResolution(dpi, dpi);
                     WorkingImage = btmp;
                 }
 
                 SetText();
                 pbResult.Image = WorkingImage;
-                UpdateListView();
+                UpdateSheet();
             }
         }
 
@@ -840,7 +839,7 @@ namespace Converters
 
                     pbResult.Image = WorkingImage;
 
-                    UpdateListView();
+                    UpdateSheet();
                 }
             }
             catch (System.Exception ex)
@@ -851,7 +850,7 @@ namespace Converters
 
         private void cmbLayout_SelectedIndexChanged(object sender, EventArgs e)
         {
-            UpdateListView();
+            UpdateSheet();
         }
     }
 }

@@ -1,4 +1,4 @@
-// Replacement for the background-removal web service that MainForm2.SettAllBackground posts to,
+// Replacement for the background-removal web service that MainForm2.RemoveBackground posts to,
 // which can't be reached from here. It listens on 127.0.0.1 at the service's path, takes the
 // multipart field image_file and answers a PNG of the same size in which the background is
 // transparent: the region of near-uniform colour, the border's most common one, that is
