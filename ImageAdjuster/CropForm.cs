@@ -20,17 +20,17 @@ namespace ImageAdjuster
         /// </summary>
         public static Image croppedImage;  //Return the result image after edit
         /// <summary>
-        /// end_x and end_y hold the selection's width and height relative to start_x and start_y,
-        /// not a second corner.
+        /// The selection in imgbox, a size measured from its start point, and the same rectangle in
+        /// the image's pixels.
         /// </summary>
-        int start_x, start_y, end_x, end_y,modified_image_end_x, modified_image_end_y, modified_image_start_x, modified_image_start_y;
+        int start_x, start_y, selection_width, selection_height,modified_image_width, modified_image_height, modified_image_start_x, modified_image_start_y;
         public Pen selectionPen;
 
         /// <summary>
         /// Set only by a successful crop in a single-layer mode. btnedit and b2 refuse to proceed
         /// until it is true.
         /// </summary>
-        bool istrue;
+        bool isCropped;
 
         private System.ComponentModel.IContainer components;
         private PictureBox imgbox;
@@ -50,13 +50,13 @@ namespace ImageAdjuster
             InitializeComponent();
         }
 
-        public CropForm(Image imgg, int orien, int side)
+        public CropForm(Image image, int orientation, int side)
         {
             InitializeComponent();
-            img = imgg;
-            Orientation = orien;
+            img = image;
+            Orientation = orientation;
             pcbside = side;
-            imgbox.Image = imgg;
+            imgbox.Image = image;
             selectionPen = new Pen(Color.Black, 1);
             selectionPen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
             imgbox.MouseUp += new MouseEventHandler(imgbox_MouseUp);
@@ -106,12 +106,12 @@ namespace ImageAdjuster
                     // Refresh repaints the control, which erases the previous rubber band before
                     // the new one is drawn.
                     imgbox.Refresh();
-                    end_x = e.X - start_x;
-                    end_y = e.Y - start_y;
+                    selection_width = e.X - start_x;
+                    selection_height = e.Y - start_y;
 
                     // CreateGraphics drawing is not kept, so the next repaint wipes it.
                     using Graphics selectionGraphics = imgbox.CreateGraphics();
-                    selectionGraphics.DrawRectangle(selectionPen, start_x, start_y, end_x, end_y);
+                    selectionGraphics.DrawRectangle(selectionPen, start_x, start_y, selection_width, selection_height);
                 }
             }
             catch (Exception)
@@ -144,11 +144,11 @@ namespace ImageAdjuster
             this.Cursor = Cursors.Default;
             // A drag left or up is turned round, so the selection starts at its top-left corner
             // with a positive size.
-            if (end_x < 0) { start_x += end_x; end_x = -end_x; }
-            if (end_y < 0) { start_y += end_y; end_y = -end_y; }
+            if (selection_width < 0) { start_x += selection_width; selection_width = -selection_width; }
+            if (selection_height < 0) { start_y += selection_height; selection_height = -selection_height; }
             // Redraws the final rectangle, since the last MouseMove's drawing may already be gone.
             using Graphics selectionGraphics = imgbox.CreateGraphics();
-            selectionGraphics.DrawRectangle(selectionPen, start_x, start_y, end_x, end_y);
+            selectionGraphics.DrawRectangle(selectionPen, start_x, start_y, selection_width, selection_height);
         }
 
         
@@ -159,7 +159,7 @@ namespace ImageAdjuster
                 MainForm.combinedImage = img;
                 Close();
             }
-            else if (istrue)
+            else if (isCropped)
             {
                 if(Orientation == 1)
                 {
@@ -187,13 +187,13 @@ namespace ImageAdjuster
                 // a 2476 px wide image, start_x 100 gives 400.
                 modified_image_start_x = start_x * imgbox.Image.Width / imgbox.Width;
                 modified_image_start_y = start_y * imgbox.Image.Height/ imgbox.Height;
-                modified_image_end_x = end_x * imgbox.Image.Width / imgbox.Width;
-                modified_image_end_y = end_y * imgbox.Image.Height / imgbox.Height;
+                modified_image_width = selection_width * imgbox.Image.Width / imgbox.Width;
+                modified_image_height = selection_height * imgbox.Image.Height / imgbox.Height;
 
-                using Graphics anImage = Graphics.FromImage(img);
+                using Graphics imageGraphics = Graphics.FromImage(img);
                 // Paints straight into img, so the blanked area stays in later crops and in the
                 // returned image.
-                anImage.FillRectangle(Brushes.White, modified_image_start_x, modified_image_start_y, modified_image_end_x, modified_image_end_y);
+                imageGraphics.FillRectangle(Brushes.White, modified_image_start_x, modified_image_start_y, modified_image_width, modified_image_height);
                 imgbox.Image = img;
                 imgbox.Refresh();
             }
@@ -228,10 +228,10 @@ namespace ImageAdjuster
 
         private void b2_Click(object sender, EventArgs e)
         {
-            if (pcbside == 4 || istrue)
+            if (pcbside == 4 || isCropped)
             {
-                using ImageAdjustForm sa = new ImageAdjustForm(pcbside);
-                sa.ShowDialog();
+                using ImageAdjustForm adjustForm = new ImageAdjustForm(pcbside);
+                adjustForm.ShowDialog();
 
                 if (pcbside == 4)
                 {
@@ -257,13 +257,13 @@ namespace ImageAdjuster
             {
                 modified_image_start_x = start_x * imgbox.Image.Width / imgbox.Width;
                 modified_image_start_y = start_y * imgbox.Image.Height / imgbox.Height;
-                modified_image_end_x = end_x * imgbox.Image.Width / imgbox.Width;
-                modified_image_end_y = end_y * imgbox.Image.Height / imgbox.Height;
+                modified_image_width = selection_width * imgbox.Image.Width / imgbox.Width;
+                modified_image_height = selection_height * imgbox.Image.Height / imgbox.Height;
 
                 Bitmap imgpixel = (Bitmap)img;               
                 // Clone throws if the rectangle reaches outside the bitmap or has no area. The
-                // catch then clears istrue.
-                croppedImage = imgpixel.Clone(new Rectangle(modified_image_start_x, modified_image_start_y, modified_image_end_x, modified_image_end_y), imgpixel.PixelFormat);
+                // catch then clears isCropped.
+                croppedImage = imgpixel.Clone(new Rectangle(modified_image_start_x, modified_image_start_y, modified_image_width, modified_image_height), imgpixel.PixelFormat);
                 
                 if (pcbside == 4)
                 {
@@ -275,14 +275,14 @@ namespace ImageAdjuster
                     modified_image.Image = croppedImage;
                     // Only the single-layer path marks a crop as done. The combined path replaces
                     // img so that further crops work on the result.
-                    istrue = true;
+                    isCropped = true;
                 }
                 
             }
             catch (Exception ex)
             {
                 MainForm.TrayIcon.ShowBalloonTip(15000, "", ex.Message, ToolTipIcon.Error);
-                istrue = false;
+                isCropped = false;
             }
         }
 

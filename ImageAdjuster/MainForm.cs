@@ -25,7 +25,7 @@ namespace ImageAdjuster
         private IContainer components;
         private PictureBox pictureBoxOutput;
         private PictureBox pictureBoxLeft;
-        private PictureBox PictureBoxLeftOutput;
+        private PictureBox pictureBoxRight;
         private PictureBox pictureBoxLogo;
         private Button button3;
         private Button button4;
@@ -89,7 +89,7 @@ namespace ImageAdjuster
 			combinedImage = ImageResources.A4bg;
 			
 			pictureBoxLeft.Image = ImageResources.A4bg;
-			PictureBoxLeftOutput.Image = ImageResources.A4bg;
+			pictureBoxRight.Image = ImageResources.A4bg;
 			pictureBoxOutput.Image     = ImageResources.A4bg;
 			
 			// Layouts 1 and 3 use portrait slots, so each preview box is turned upright by
@@ -102,14 +102,14 @@ namespace ImageAdjuster
 	                  pictureBoxLeft.Height = pictureBoxLeft.Width;
 	                  pictureBoxLeft.Width = px;
 	              	}
-	              	if(PictureBoxLeftOutput.Height < PictureBoxLeftOutput.Width)
+	              	if(pictureBoxRight.Height < pictureBoxRight.Width)
 	              	{
-	                  int px = PictureBoxLeftOutput.Height;
-	                  PictureBoxLeftOutput.Height = PictureBoxLeftOutput.Width;
-	                  PictureBoxLeftOutput.Width = px;
+	                  int px = pictureBoxRight.Height;
+	                  pictureBoxRight.Height = pictureBoxRight.Width;
+	                  pictureBoxRight.Width = px;
 	              	}
 	              	pictureBoxLeft.Visible=true;
-	              	PictureBoxLeftOutput.Visible = true;
+	              	pictureBoxRight.Visible = true;
 				button3.Visible=true;
 				button4.Visible=true;
 				button5.Visible = false;
@@ -125,14 +125,14 @@ namespace ImageAdjuster
 	                      pictureBoxLeft.Height = pictureBoxLeft.Width;
 	                      pictureBoxLeft.Width = px2;
 	                  }
-	                  if(PictureBoxLeftOutput.Height > PictureBoxLeftOutput.Width)
+	                  if(pictureBoxRight.Height > pictureBoxRight.Width)
 	                  {
-	                      int px2 = PictureBoxLeftOutput.Height;
-	                      PictureBoxLeftOutput.Height = PictureBoxLeftOutput.Width;
-	                      PictureBoxLeftOutput.Width = px2;
+	                      int px2 = pictureBoxRight.Height;
+	                      pictureBoxRight.Height = pictureBoxRight.Width;
+	                      pictureBoxRight.Width = px2;
 	                  }
 	                  pictureBoxLeft.Visible=true;
-	                  PictureBoxLeftOutput.Visible = true;
+	                  pictureBoxRight.Visible = true;
 					button3.Visible=true;
 					button4.Visible=true;
 					button5.Visible = false;
@@ -142,7 +142,7 @@ namespace ImageAdjuster
 	                 // Any other layout (index 4) loads a single image, so the two slot previews
 	                 // and their buttons give way to button5.
 	                 pictureBoxLeft.Visible=false;
-	                  PictureBoxLeftOutput.Visible=false;
+	                  pictureBoxRight.Visible=false;
 	                  button3.Visible=false;
 	                  button4.Visible=false;
 	                  button5.Visible = true;
@@ -156,7 +156,7 @@ namespace ImageAdjuster
 			    TrayIcon.ShowBalloonTip(15000, "", ex.Message, ToolTipIcon.Error);
 			}
 		}
-		private void button2_Click(object sender, EventArgs e)
+		private void button3_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -168,13 +168,13 @@ namespace ImageAdjuster
 			    if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(733)))
                 {
 			        using iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
-			int numberOfPages = 1;
+			int pageNumber = 1;
 			// Only a multi-page PDF asks which page to use; otherwise page 1 is rendered.
 			if(reader.NumberOfPages > 1)
 			{
-				numberOfPages = ChoosePage(Strings.Get(740), Strings.Get(447), reader.NumberOfPages);
+				pageNumber = ChoosePage(Strings.Get(740), Strings.Get(447), reader.NumberOfPages);
 			}
-                    GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName, TempPaths.ThumbnailPath, numberOfPages, 200, 200);
+                    GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName, TempPaths.ThumbnailPath, pageNumber, 200, 200);
                     // Every load renders into the same thumbnail path. Image.FromFile keeps that
                     // file locked until the image is disposed, which is why imageFull is disposed
                     // after composing.
@@ -184,7 +184,7 @@ namespace ImageAdjuster
                 {
                     imageFull = Image.FromFile(openFileDialog.FileName);
                 }
-                // Slot 1 pairs with reading leftImage back once the dialog closes; button1_Click
+                // Slot 1 pairs with reading leftImage back once the dialog closes; button4_Click
                 // passes 2 and reads rightImage.
                 using var cropForm = new CropForm(imageFull,1,comboBoxLayout.SelectedIndex);
                 cropForm.ShowDialog(this);
@@ -304,7 +304,7 @@ namespace ImageAdjuster
 			}
 		}
 		
-        void printDocument1_PrintPage(object senderd, PrintPageEventArgs e1)
+        void printDocument1_PrintPage(object sender, PrintPageEventArgs e1)
 		{
 		    try
 			{
@@ -329,11 +329,11 @@ namespace ImageAdjuster
 			    TrayIcon.ShowBalloonTip(15000, "", ex.Message, ToolTipIcon.Error);
 			}
 		}
-		void printButton_Click(object sender, EventArgs e)
+		void yt_Click(object sender, EventArgs e)
 		{
 		    Converters.WebLauncher.Open(Links.TutorialVideo);
 		}
-        private void button1_Click(object sender, EventArgs e)
+        private void button4_Click(object sender, EventArgs e)
         {
 			try
 			{
@@ -343,12 +343,12 @@ namespace ImageAdjuster
 			    if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(733)))
                 {
 			        using iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
-			int numberOfPages = 1;
+			int pageNumber = 1;
 			if(reader.NumberOfPages > 1)
 			{
-				numberOfPages = ChoosePage(Strings.Get(838), Strings.Get(447), reader.NumberOfPages);
+				pageNumber = ChoosePage(Strings.Get(838), Strings.Get(447), reader.NumberOfPages);
 			}
-                    GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName, TempPaths.ThumbnailPath, numberOfPages, 200, 200);
+                    GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName, TempPaths.ThumbnailPath, pageNumber, 200, 200);
                     imageFull = Image.FromFile(TempPaths.ThumbnailPath);
                 }
                 else
@@ -357,8 +357,8 @@ namespace ImageAdjuster
                 }
                 using var cropForm = new CropForm(imageFull,2,comboBoxLayout.SelectedIndex);
                 cropForm.ShowDialog(this);
-                PictureBoxLeftOutput.Image = rightImage;
-				PictureBoxLeftOutput.Refresh();
+                pictureBoxRight.Image = rightImage;
+				pictureBoxRight.Refresh();
 				ComposeOutput();
 							imageFull.Dispose();
             }
@@ -378,12 +378,12 @@ namespace ImageAdjuster
 			    if (Path.GetExtension(openFileDialog.FileName).ToUpper().Contains(Strings.Get(733)))
                 {
 			        using iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(openFileDialog.FileName,System.Text.Encoding.ASCII.GetBytes(openFileDialog.FileName));
-			int numberOfPages = 1;
+			int pageNumber = 1;
 			if(reader.NumberOfPages > 1)
 			{
-				numberOfPages = ChoosePage(Strings.Get(889), Strings.Get(447), reader.NumberOfPages);
+				pageNumber = ChoosePage(Strings.Get(889), Strings.Get(447), reader.NumberOfPages);
 			}
-                    GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName, TempPaths.ThumbnailPath, numberOfPages, 200, 200);
+                    GhostscriptWrapper.GeneratePageThumb(openFileDialog.FileName, TempPaths.ThumbnailPath, pageNumber, 200, 200);
                     imageFull = Image.FromFile(TempPaths.ThumbnailPath);
                 }
                 else
@@ -420,7 +420,7 @@ namespace ImageAdjuster
             ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
             pictureBoxOutput = new PictureBox();
             pictureBoxLeft = new PictureBox();
-            PictureBoxLeftOutput = new PictureBox();
+            pictureBoxRight = new PictureBox();
             pictureBoxLogo = new PictureBox();
             button3 = new Button();
             button4 = new Button();
@@ -435,7 +435,7 @@ namespace ImageAdjuster
             yt = new PictureBox();
             ((ISupportInitialize)pictureBoxOutput).BeginInit();
             ((ISupportInitialize)pictureBoxLeft).BeginInit();
-            ((ISupportInitialize)PictureBoxLeftOutput).BeginInit();
+            ((ISupportInitialize)pictureBoxRight).BeginInit();
             ((ISupportInitialize)pictureBoxLogo).BeginInit();
             ((ISupportInitialize)yt).BeginInit();
             this.SuspendLayout();
@@ -458,14 +458,14 @@ namespace ImageAdjuster
             pictureBoxLeft.TabIndex = 21;
             pictureBoxLeft.TabStop = false;
 
-            PictureBoxLeftOutput.BackColor = SystemColors.Window;
-            PictureBoxLeftOutput.Location = new Point(367, 231);
-            PictureBoxLeftOutput.Margin = new Padding(4);
-            PictureBoxLeftOutput.Name = Strings.Get(970);
-            PictureBoxLeftOutput.Size = new Size(300, 210);
-            PictureBoxLeftOutput.SizeMode = PictureBoxSizeMode.StretchImage;
-            PictureBoxLeftOutput.TabIndex = 20;
-            PictureBoxLeftOutput.TabStop = false;
+            pictureBoxRight.BackColor = SystemColors.Window;
+            pictureBoxRight.Location = new Point(367, 231);
+            pictureBoxRight.Margin = new Padding(4);
+            pictureBoxRight.Name = Strings.Get(970);
+            pictureBoxRight.Size = new Size(300, 210);
+            pictureBoxRight.SizeMode = PictureBoxSizeMode.StretchImage;
+            pictureBoxRight.TabIndex = 20;
+            pictureBoxRight.TabStop = false;
 
             pictureBoxLogo.Image = ImageResources.logo;
             pictureBoxLogo.Location = new Point(42, 39);
@@ -485,7 +485,7 @@ namespace ImageAdjuster
             button3.Text = Strings.Get(1041);
             button3.UseVisualStyleBackColor = false;
             button3.Visible = false;
-            button3.Click += new EventHandler(button2_Click);
+            button3.Click += new EventHandler(button3_Click);
 
             button4.ForeColor = Color.Blue;
             button4.Location = new Point(367, 204);
@@ -495,7 +495,7 @@ namespace ImageAdjuster
             button4.Text = Strings.Get(1111);
             button4.UseVisualStyleBackColor = true;
             button4.Visible = false;
-            button4.Click += new EventHandler(button1_Click);
+            button4.Click += new EventHandler(button4_Click);
 
             comboBoxLayout.FormattingEnabled = true;
             comboBoxLayout.Items.AddRange(new object[] {
@@ -573,7 +573,7 @@ namespace ImageAdjuster
             yt.SizeMode = PictureBoxSizeMode.StretchImage;
             yt.TabIndex = 122;
             yt.TabStop = false;
-            yt.Click += new EventHandler(printButton_Click);
+            yt.Click += new EventHandler(yt_Click);
 
             this.AutoScaleDimensions = new SizeF(8F, 16F);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -590,14 +590,14 @@ namespace ImageAdjuster
             this.Controls.Add(button3);
             this.Controls.Add(pictureBoxLogo);
             this.Controls.Add(pictureBoxLeft);
-            this.Controls.Add(PictureBoxLeftOutput);
+            this.Controls.Add(pictureBoxRight);
             this.Controls.Add(pictureBoxOutput);
             this.Icon = (Icon)resources.GetObject(Strings.Get(409));
             this.Name = Strings.Get(1655);
             this.Text = Strings.Get(447);
             ((ISupportInitialize)pictureBoxOutput).EndInit();
             ((ISupportInitialize)pictureBoxLeft).EndInit();
-            ((ISupportInitialize)PictureBoxLeftOutput).EndInit();
+            ((ISupportInitialize)pictureBoxRight).EndInit();
             ((ISupportInitialize)pictureBoxLogo).EndInit();
             ((ISupportInitialize)yt).EndInit();
             this.ResumeLayout(false);

@@ -108,7 +108,7 @@ namespace PhotoTools.Tests
                 Assert.Same(MainForm.leftImage, Ui.Field<PictureBox>(form, "pictureBoxLeft").Image);
                 Assert.Equal(Color.White.ToArgb(), Centre(MainForm.combinedImage, new Rectangle(rx, ry, rw, rh)).ToArgb());
                 Load(form, "button4", Ui.Picture(400, 300, Color.Red));
-                Assert.Same(MainForm.rightImage, Ui.Field<PictureBox>(form, "PictureBoxLeftOutput").Image);
+                Assert.Same(MainForm.rightImage, Ui.Field<PictureBox>(form, "pictureBoxRight").Image);
                 var sheet = MainForm.combinedImage;
                 Assert.Same(sheet, Ui.Field<PictureBox>(form, "pictureBoxOutput").Image);
                 Assert.Equal(Blue.ToArgb(), Centre(sheet, new Rectangle(lx, ly, lw, lh)).ToArgb());
