@@ -45,7 +45,7 @@ namespace Converters
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.label5 = new System.Windows.Forms.Label();
             this.txtTop = new System.Windows.Forms.TextBox();
-            this.FontDialog = new System.Windows.Forms.FontDialog();
+            this.topFontDialog = new System.Windows.Forms.FontDialog();
             this.btnTopFont = new System.Windows.Forms.Button();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.btnEdit = new System.Windows.Forms.Button();
@@ -53,7 +53,7 @@ namespace Converters
             this.btnBottomFont = new System.Windows.Forms.Button();
             this.txtBottom = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.FontDialog1 = new System.Windows.Forms.FontDialog();
+            this.bottomFontDialog = new System.Windows.Forms.FontDialog();
             this.bgColorDialog = new System.Windows.Forms.ColorDialog();
             this.pbIdPreview = new System.Windows.Forms.PictureBox();
             this.linkLabel1 = new System.Windows.Forms.Label();
@@ -64,7 +64,7 @@ namespace Converters
             this.btnSaveAll = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
             this.lblBorder = new System.Windows.Forms.Label();
-            this.fome = new System.Windows.Forms.ColorDialog();
+            this.borderColorDialog = new System.Windows.Forms.ColorDialog();
             this.btnNoCrop = new System.Windows.Forms.Button();
             this.btnSaveAsJPG = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureboxHeadr)).BeginInit();
@@ -192,10 +192,10 @@ namespace Converters
             this.txtTop.TabIndex = 81;
             this.txtTop.TextChanged += new System.EventHandler(this.txtTop_TextChanged);
             // 
-            // FontDialog
+            // topFontDialog
             // 
-            this.FontDialog.FontMustExist = true;
-            this.FontDialog.ShowColor = true;
+            this.topFontDialog.FontMustExist = true;
+            this.topFontDialog.ShowColor = true;
             // 
             // btnTopFont
             // 
@@ -268,10 +268,10 @@ namespace Converters
             this.label2.TabIndex = 93;
             this.label2.Text = "Number:";
             // 
-            // FontDialog1
+            // bottomFontDialog
             // 
-            this.FontDialog1.FontMustExist = true;
-            this.FontDialog1.ShowColor = true;
+            this.bottomFontDialog.FontMustExist = true;
+            this.bottomFontDialog.ShowColor = true;
             // 
             // bgColorDialog
             // 
@@ -375,10 +375,10 @@ namespace Converters
             this.lblBorder.TabIndex = 108;
             this.lblBorder.Text = "Border Color:";
             // 
-            // fome
+            // borderColorDialog
             // 
-            this.fome.Color = System.Drawing.Color.White;
-            this.fome.FullOpen = true;
+            this.borderColorDialog.Color = System.Drawing.Color.White;
+            this.borderColorDialog.FullOpen = true;
             // 
             // btnNoCrop
             // 
@@ -467,7 +467,7 @@ namespace Converters
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox txtTop;
-        private System.Windows.Forms.FontDialog FontDialog;
+        private System.Windows.Forms.FontDialog topFontDialog;
         private System.Windows.Forms.Button btnTopFont;
         private System.Windows.Forms.PictureBox pictureBox2;
         private System.Windows.Forms.Button btnEdit;
@@ -475,7 +475,7 @@ namespace Converters
         private System.Windows.Forms.Button btnBottomFont;
         private System.Windows.Forms.TextBox txtBottom;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.FontDialog FontDialog1;
+        private System.Windows.Forms.FontDialog bottomFontDialog;
         private System.Windows.Forms.ColorDialog bgColorDialog;
         private System.Windows.Forms.PictureBox pbIdPreview;
         private System.Windows.Forms.Label linkLabel1;
@@ -486,7 +486,7 @@ namespace Converters
         private System.Windows.Forms.Button btnSaveAll;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Label lblBorder;
-        private System.Windows.Forms.ColorDialog fome;
+        private System.Windows.Forms.ColorDialog borderColorDialog;
         private System.Windows.Forms.Button btnNoCrop;
         private System.Windows.Forms.Button btnSaveAsJPG;
     }

@@ -316,7 +316,7 @@ namespace Converters
 
         private void btnTopFont_Click(object sender, EventArgs e)
         {
-            FontDialog.ShowDialog();
+            topFontDialog.ShowDialog();
             if (isInitialImageSet)
             {
                 SetText();
@@ -385,7 +385,7 @@ namespace Converters
 
         private void btnBottomFont_Click(object sender, EventArgs e)
         {
-            FontDialog1.ShowDialog();
+            bottomFontDialog.ShowDialog();
             if (isInitialImageSet)
             {
                 SetText();
@@ -427,16 +427,16 @@ namespace Converters
 
                     // A border is drawn only when the border colour is not white. White is the
                     // dialog's initial colour, so no border is the default.
-                    if (fome.Color != Color.White)
+                    if (borderColorDialog.Color != Color.White)
                     {
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 620, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 620, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 910, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 910, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 620, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 620, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 910, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 910, 430, 260, 330);
                     }
 
                 }
@@ -449,12 +449,12 @@ namespace Converters
                     graph.DrawImage(WorkingImage, 320, 40, 260, 330);
                     graph.DrawImage(WorkingImage, 320, 430, 260, 330);
 
-                    if (fome.Color != Color.White)
+                    if (borderColorDialog.Color != Color.White)
                     {
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 430, 260, 330);
                     }
                 }
                 else
@@ -467,14 +467,14 @@ namespace Converters
                     graph.DrawImage(bk, 320, 410, 200, 160);
                     graph.DrawImage(bk, 320, 595, 200, 160);
 
-                    if (fome.Color != Color.White)
+                    if (borderColorDialog.Color != Color.White)
                     {
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 40, 200, 160);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 225, 200, 160);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 410, 200, 160);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 595, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 40, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 225, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 410, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 595, 200, 160);
                     }
                 }
 
@@ -495,19 +495,19 @@ namespace Converters
                     graph.DrawImage(bk, 920, 410, 200, 160);
                     graph.DrawImage(bk, 920, 595, 200, 160);
 
-                    if (fome.Color != Color.White)
+                    if (borderColorDialog.Color != Color.White)
                     {
 
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 30, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 320, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 620, 40, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 620, 430, 260, 330);
-                        graph.DrawRectangle(new Pen(fome.Color), 920, 40, 200, 160);
-                        graph.DrawRectangle(new Pen(fome.Color), 920, 225, 200, 160);
-                        graph.DrawRectangle(new Pen(fome.Color), 920, 410, 200, 160);
-                        graph.DrawRectangle(new Pen(fome.Color), 920, 595, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 30, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 320, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 620, 40, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 620, 430, 260, 330);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 920, 40, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 920, 225, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 920, 410, 200, 160);
+                        graph.DrawRectangle(new Pen(borderColorDialog.Color), 920, 595, 200, 160);
                     }
 
                 }
@@ -593,8 +593,8 @@ namespace Converters
         private void btnColor_Click(object sender, EventArgs e)
         {
 
-            fome.ShowDialog();
-            button2.BackColor = fome.Color;
+            borderColorDialog.ShowDialog();
+            button2.BackColor = borderColorDialog.Color;
 
             // The sheet is redrawn at once so the new border colour shows in the preview.
             UpdateSheet();
@@ -715,7 +715,7 @@ namespace Converters
             try
             {
                 using Graphics rectGraph = Graphics.FromImage(WorkingImage);
-                using SolidBrush topBrush = new SolidBrush(FontDialog.Color), bottomBrush = new SolidBrush(FontDialog1.Color);
+                using SolidBrush topBrush = new SolidBrush(topFontDialog.Color), bottomBrush = new SolidBrush(bottomFontDialog.Color);
 
                 // Each line of text is centered horizontally.
                 StringFormat stringFormat = new StringFormat();
@@ -735,10 +735,10 @@ namespace Converters
                             WorkingImage.Height - (WorkingImage.Height / 5),
                             WorkingImage.Width,
                             WorkingImage.Height / 5);
-                        rectGraph.DrawString(txtTop.Text, FontDialog.Font, topBrush,
+                        rectGraph.DrawString(txtTop.Text, topFontDialog.Font, topBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 5), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
-                        rectGraph.DrawString(txtBottom.Text, FontDialog1.Font, bottomBrush,
+                        rectGraph.DrawString(txtBottom.Text, bottomFontDialog.Font, bottomBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 10), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
                     }
@@ -750,7 +750,7 @@ namespace Converters
                             WorkingImage.Height - (WorkingImage.Height / 10),
                             WorkingImage.Width,
                             WorkingImage.Height / 10);
-                        rectGraph.DrawString(txtTop.Text, FontDialog.Font, topBrush,
+                        rectGraph.DrawString(txtTop.Text, topFontDialog.Font, topBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 10), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
                     }
@@ -765,7 +765,7 @@ namespace Converters
                             WorkingImage.Height - (WorkingImage.Height / 10),
                             WorkingImage.Width,
                             WorkingImage.Height / 10);
-                        rectGraph.DrawString(txtBottom.Text, FontDialog1.Font, bottomBrush,
+                        rectGraph.DrawString(txtBottom.Text, bottomFontDialog.Font, bottomBrush,
                             new RectangleF(
                             0, WorkingImage.Height - (WorkingImage.Height / 10), WorkingImage.Width, WorkingImage.Height / 10), stringFormat);
                     }

@@ -160,7 +160,7 @@ namespace PhotoTools.Tests
                 Ui.Field<TextBox>(form, "txtTop").Text = "WWW";
                 Ui.Field<TextBox>(form, "txtBottom").Text = "888";
                 var small = Ui.Share(MainForm2.WorkingImage, Color.Black);
-                foreach (var (button, dialog) in new[] { ("btnTopFont", "FontDialog"), ("btnBottomFont", "FontDialog1") })
+                foreach (var (button, dialog) in new[] { ("btnTopFont", "topFontDialog"), ("btnBottomFont", "bottomFontDialog") })
                 {
                     var fontDialog = Ui.Field<FontDialog>(form, dialog);
                     Ui.AnswerOk(fontDialog, () => fontDialog.Font = new Font(FontFamily.GenericSansSerif, 16, FontStyle.Bold));
@@ -273,7 +273,7 @@ namespace PhotoTools.Tests
                 var form = StartNoCrop();
                 // The right edge of the first copy's frame, x 290 on the sheet before its quarter turn.
                 Assert.Equal(Color.White.ToArgb(), ((Bitmap)MainForm2.LayoutImage).GetPixel(699, 290).ToArgb());
-                var dialog = Ui.Field<ColorDialog>(form, "fome");
+                var dialog = Ui.Field<ColorDialog>(form, "borderColorDialog");
                 Ui.AnswerOk(dialog, () => dialog.Color = Color.Lime);
                 Ui.Click(form, "button2");
                 Assert.Equal(Color.Lime.ToArgb(), ((Bitmap)MainForm2.LayoutImage).GetPixel(699, 290).ToArgb());
